@@ -1,0 +1,79 @@
+using System;
+using System.Windows.Forms;
+
+namespace Sellezo.TelvaNix.Vissup
+{
+    /// <summary>
+    /// Text box with only number to enter.
+    /// </summary>
+    public class NumbericTextBox : TextBox
+    {
+        private bool _keyIsValid;
+        private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public NumbericTextBox()
+        {
+            InitializeComponent();
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            // Selecting all text on focus means the next typed value replaces the old one.
+            SelectionStart = 0;
+            SelectionLength = Text.Length;
+            base.OnGotFocus(e);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+
+            // Reset on every key so the result applies only to the KeyPress that follows this
+            // KeyDown.
+            _keyIsValid = true;
+
+            // Letters typed with Alt alone or Ctrl alone are allowed, so shortcuts such as Ctrl+C
+            // still work. Combinations such as Ctrl+Shift are not exempt and are blocked.
+            if (e.Modifiers != Keys.Alt && e.Modifiers != Keys.Control)
+            {
+                // Codes 65 to 90 are the A to Z keys. Digits, punctuation and pasted text are not
+                // filtered.
+                if (((int)(e.KeyCode) >= 65) && ((int)(e.KeyCode) <= 90))
+                {
+                    _keyIsValid = false;
+                }
+            }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (_keyIsValid)
+            {
+                base.OnKeyPress(e);
+            }
+            else
+            {
+                // Marking the press as handled stops the character from reaching the text box.
+                e.Handled = true;
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+        }
+
+    }
+}
