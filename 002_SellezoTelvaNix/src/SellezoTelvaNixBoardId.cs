@@ -24,5 +24,20 @@ namespace Sellezo.TelvaNix
         ///Серийная модель платы TelvaNix v 3.0.
         ///.</summary>
         TelvaNixV30 = 0x30,
+
+        /// <summary>
+        /// Board of the kit's coordinator.
+        /// </summary>
+        CoordinatorV1 = 0x10,
+
+        /// <summary>
+        /// Board of the kit's router.
+        /// </summary>
+        RouterV1 = 0x11,
+
+        /// <summary>
+        /// Board of the kit's end device.
+        /// </summary>
+        EndDeviceV1 = 0x12,
     }
 }

@@ -47,5 +47,10 @@ namespace Sellezo.TelvaNix
         /// Ненизвестное назначение бита 7
         /// </summary>
         UnknownBit7 = 0x80,
+
+        /// <summary>
+        /// A CC2530 coordinator build reports all three device types.
+        /// </summary>
+        CC2530 = Coordinator | Router | EndDevice,
     }
 }

@@ -324,13 +324,13 @@ namespace TelvaNixKit
         /// </summary>
         private void SellezoPort_FrameReceived(object sender, FrameReceivedEventArgs e)
         {
-            if (e.Frame.CommandType == TimtCodeTypes.SynchronousIndication)
+            if (e.Frame.CommandType == TimtCodeTypes.SRES)
             {
                 return; /* heart beats are not for poining out */
             }
             switch (e.Frame.CommandId)
             {
-                case TimtCodes.TelvanixIoSample: /* Process an I/O sample frame */
+                case TimtCodes.SellezoDataFrameReceived: /* Process an I/O sample frame */
                     // The id alone does not guarantee the concrete frame type, so the type is
                     // checked before the cast.
                     if (e.Frame is TimtRxFrameIoSample) 
@@ -345,15 +345,15 @@ namespace TelvaNixKit
                         }
                     }
                     break;
-                case TimtCodes.TiMtSysResetInd: /* Process a reset indicator frame */
+                case TimtCodes.SYS_RESET_IND: /* Process a reset indicator frame */
                        // These three pass an `as` cast result; a frame of another type arrives as
                        // null.
                        Dispatch_SysResetIndReceived(e.Frame as TimtRxFrameResetInd);
                     break;
-                case TimtCodes.TiMtZdoEndDeviceAnnceInd:
+                case TimtCodes.ZDO_END_DEVICE_ANNCE_IND:
                     Dispatch_DevAnnounceReceived(e.Frame as TimtRxFrameDevAnnounce);
                     break;
-                case TimtCodes.TiMtZdoStateChangeInd:
+                case TimtCodes.ZDO_STATE_CHANGE_IND:
                     Dispatch_ZdoStateChangeReceived(e.Frame as TimtRxFrameZdoStateChange);
                     break;
             }
@@ -386,7 +386,7 @@ namespace TelvaNixKit
                 // Case-sensitive compare against the name reported by the device broadcast.
                 if (portName.Equals(_sellezoPort.PortName))
                 {
-                    state = PortState.CurrentRemoved;
+                    state = PortState.RemovedCurrent;
                     ClosePort();
                     RefreshStatus(String.Format("'{0}' removed. Connection lost.",portName));
                     // _sellezoPort is still valid but NOT suitable to open port anymore.
@@ -395,7 +395,7 @@ namespace TelvaNixKit
                 }
                 else
                 {
-                    state = PortState.OtherRemoved;
+                    state = PortState.Removed;
                     RefreshStatus(String.Format("Port '{0}' is removed", portName));
                 }
 
@@ -524,7 +524,7 @@ namespace TelvaNixKit
 
         private void tsmiDscAllCh_Click(object sender, EventArgs e)
         {
-            NetwDescReq(ScanChannels.All);
+            NetwDescReq(ScanChannels.AllChannels);
         }
 
         private void tsmiFwVersion_Click(object sender, EventArgs e)
@@ -619,7 +619,7 @@ namespace TelvaNixKit
             // Example: DigitalData 0b011 gives 0x02, so SetDio1 is sent; 0b001 gives 0, so
             // ClearDio1 is sent.
             int dio = _ioSampleList[indexOfRowWhereMoveTheMouse].IoSample.DigitalData & 0x02;
-            SellezoClusterIds indx = (SellezoClusterIds)((dio > 0) ? SellezoClusterIds.SetDio1 : SellezoClusterIds.ClearDio1);
+            SellezoClusterIds indx = (SellezoClusterIds)((dio > 0) ? SellezoClusterIds.BinaryOutOn1 : SellezoClusterIds.BinaryOutOff1);
             this.ToggleDioReq(na, indx);
         }
         #endregion
@@ -1183,10 +1183,10 @@ namespace TelvaNixKit
             List<string[]> rows = new List<string[]>();
             {
                 String[] row = new String[]{
-                                ((TiResetReasons)rx.Reason).ToString(),
+                                ((ResetReason)rx.Reason).ToString(),
                                 rx.MtVersion.Transport.ToString(), 
                                 rx.MtVersion.TxPowerId.ToString(), 
-                                ((SellezoTelvaNixProjectIds)rx.MtVersion.ProjectId).ToString(), 
+                                ((SellezoProjectId)rx.MtVersion.ProjectId).ToString(), 
                                 ((TiDeviceBuildTypes)rx.MtVersion.ZStackDevBuild).ToString(),
                                 ((SellezoTelvaNixBoardId)rx.MtVersion.TelvaNixBoardId).ToString()
                                 };
@@ -1209,7 +1209,7 @@ namespace TelvaNixKit
             {
                 String[] row = new String[]{
                                 "Changed", 
-                                ((TiZdoState)rx.DeviceState).ToString()
+                                ((DeviceStates)rx.DeviceState).ToString()
                                 };
                 rows.Add(row);
             }
@@ -1426,7 +1426,7 @@ namespace TelvaNixKit
                             item.LastStamp.ToString("HH:mm:ss"),
                             item.IeeeAddress.ToString("X16"),
                             item.NetworkAddress.ToString("X4"),
-                            ((byte)item.Capabilites & (byte)TimtMacCapabilityFlags.DeviceTypeRouter) > 0 ? "Router" : "EndDev"
+                            ((byte)item.Capabilites & (byte)ZigBeeCapabilites.IsRouter) > 0 ? "Router" : "EndDev"
                             };
 
             ZebraRowsItem rdi = new ZebraRowsItem(row);
@@ -1495,7 +1495,7 @@ namespace TelvaNixKit
                     }
 
                     // EXT MASK
-                    if ((byte)(item.IoSample.ExtMask & (byte)IoSampleExtensionMask.VddSupply) > 0)
+                    if ((byte)(item.IoSample.ExtMask & TelvaNixIoSample.ExtMaskBit.Vdd) > 0)
                     {
                         row.Add(item.IoSample.Vdd.ToString(fmt));
                     }
@@ -1504,7 +1504,7 @@ namespace TelvaNixKit
                         row.Add("na");
                     }
 
-                    if ((byte)(item.IoSample.ExtMask & (byte)IoSampleExtensionMask.Temperature) > 0)
+                    if ((byte)(item.IoSample.ExtMask & TelvaNixIoSample.ExtMaskBit.Tmpr) > 0)
                     {
                         row.Add(item.IoSample.Tmpr.ToString(fmt));
                     }
@@ -1545,7 +1545,7 @@ namespace TelvaNixKit
                     }
 
                     // EXT MASK
-                    if ((byte)(item.IoSample.ExtMask & (byte)IoSampleExtensionMask.VddSupply) > 0)
+                    if ((byte)(item.IoSample.ExtMask & TelvaNixIoSample.ExtMaskBit.Vdd) > 0)
                     {
                         row.Add(item.IoSample.VddV.ToString("0.##"));
                     }
@@ -1554,7 +1554,7 @@ namespace TelvaNixKit
                         row.Add("na");
                     }
 
-                    if ((byte)(item.IoSample.ExtMask & (byte)IoSampleExtensionMask.Temperature) > 0)
+                    if ((byte)(item.IoSample.ExtMask & TelvaNixIoSample.ExtMaskBit.Tmpr) > 0)
                     {
                         // The temperature is converted from its raw ADC value and rounded to a
                         // whole degree.
@@ -1571,7 +1571,7 @@ namespace TelvaNixKit
 
             int ic = ConvertMtVersionToIconIndex(item.IoSample.MtVersion.TelvaNixBoardId);
             // Rows from push-button samples are drawn as activated.
-            bool activate = (item.IoSample.SourceEvent == IoSampleSourceEvent.PushButton);
+            bool activate = (item.IoSample.SourceEvent == IoSampleSourceEvent.Button);
             ZebraRowsItem rdi = new ZebraRowsItem(row.ToArray(), ic, activate, item.Dead);
             return rdi;
         }
@@ -1603,7 +1603,7 @@ namespace TelvaNixKit
             rows.Add(rx.IeeeAddress.ToString("X16"));
             rows.Add(rx.NetworkAddress.ToString("X4"));
             rows.Add(((TiDeviceBuildTypes)rx.DeviceBuildType).ToString());
-            rows.Add(((TiZdoState)rx.DeviceState).ToString());
+            rows.Add(((DeviceStates)rx.DeviceState).ToString());
             rows.Add(rx.AssocDevCount.ToString());
             if (rx.AssocDevCount > 0)
             {
@@ -1659,8 +1659,8 @@ namespace TelvaNixKit
             // A link status outside Active and Inactive shows as "-".
             switch (item.NodeLinkStatus)
             {
-                case NetworkMapNodeLinkStatus.Active: activeStatus = "A"; break;
-                case NetworkMapNodeLinkStatus.Inactive: activeStatus = "X"; break;
+                case NetworkMapNodeLinkStatus.Alive: activeStatus = "A"; break;
+                case NetworkMapNodeLinkStatus.NotResponded: activeStatus = "X"; break;
                 default: activeStatus = "-"; break;
             }
             String[] row = new string[]{

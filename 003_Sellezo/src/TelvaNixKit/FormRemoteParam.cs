@@ -38,20 +38,20 @@ namespace TelvaNixKit
         /// every id listed here.
         /// </summary>
         private SellezoClusterIds[] _readerClusters = new SellezoClusterIds[] {
-            SellezoClusterIds.Ieee,
-            SellezoClusterIds.SamplePeriod,
-            SellezoClusterIds.PollRate,
-            SellezoClusterIds.TemperAdjust
+            SellezoClusterIds.AggregatorIeeeAddrGet,
+            SellezoClusterIds.ParamSamplingPeriodGet,
+            SellezoClusterIds.ParamPollPeriodGet,
+            SellezoClusterIds.TemperatureAdjustGet
         };
         /// <summary>
         /// Write order. Position i here is paired with data[i] in ParseUsersInput, so both lists
         /// must keep the same order.
         /// </summary>
         private SellezoClusterIds[] _writerClusters = new SellezoClusterIds[] {
-            SellezoClusterIds.IeeeWr,
-            SellezoClusterIds.SamplePeriodWr,
-            SellezoClusterIds.PollRateWr,
-            SellezoClusterIds.TemperAdjustWr
+            SellezoClusterIds.AggregatorIeeeAddrSet,
+            SellezoClusterIds.ParamSamplingPeriodSet,
+            SellezoClusterIds.ParamPollPeriodSet,
+            SellezoClusterIds.TemperatureAdjustSet
         };
         private Label lblPollRateHeader;
         private NumbericTextBox tbxPollRate0;
@@ -747,26 +747,26 @@ namespace TelvaNixKit
             TextBoxBase tbx = null;
             switch(rpArgs.ClusterId)
             {
-            case SellezoClusterIds.Ieee:                // 0x0207
-            case SellezoClusterIds.IeeeWr:              // 0x0407
+            case SellezoClusterIds.AggregatorIeeeAddrGet:                // 0x0207
+            case SellezoClusterIds.AggregatorIeeeAddrSet:              // 0x0407
             {
                 tbx = _rows[rpArgs.RowIndex].TbxIeee;
                 break;
             }
-            case SellezoClusterIds.SamplePeriod:        // 0x0202
-            case SellezoClusterIds.SamplePeriodWr:      // 0x0402
+            case SellezoClusterIds.ParamSamplingPeriodGet:        // 0x0202
+            case SellezoClusterIds.ParamSamplingPeriodSet:      // 0x0402
             {
                 tbx = _rows[rpArgs.RowIndex].TbxSamplePeriod;
                 break;
             }
-            case SellezoClusterIds.PollRate:            // 0x0201
-            case SellezoClusterIds.PollRateWr:          // 0x0401
+            case SellezoClusterIds.ParamPollPeriodGet:            // 0x0201
+            case SellezoClusterIds.ParamPollPeriodSet:          // 0x0401
             {
                 tbx = _rows[rpArgs.RowIndex].TbxPollRate;
                 break;
             }
-            case SellezoClusterIds.TemperAdjust:        // 0x0209
-            case SellezoClusterIds.TemperAdjustWr:      // 0x0409
+            case SellezoClusterIds.TemperatureAdjustGet:        // 0x0209
+            case SellezoClusterIds.TemperatureAdjustSet:      // 0x0409
             {
                 tbx = _rows[rpArgs.RowIndex].TbxTmprAdjust;
                 break;
@@ -788,22 +788,22 @@ namespace TelvaNixKit
             string ret = string.Empty;
             switch(rprArgs.ClusterId)
             {
-            case SellezoClusterIds.Ieee:                // 0x0207
+            case SellezoClusterIds.AggregatorIeeeAddrGet:                // 0x0207
             {
                 // X16 gives all 16 hex digits with leading zeros, which fills the IEEE mask
                 // exactly.
                 ret = BitConverter.ToUInt64(rprArgs.AfData, 0).ToString("X16");
                 break;
             }
-            case SellezoClusterIds.SamplePeriod:        // 0x0202
-            case SellezoClusterIds.PollRate:            // 0x0201
+            case SellezoClusterIds.ParamSamplingPeriodGet:        // 0x0202
+            case SellezoClusterIds.ParamPollPeriodGet:            // 0x0201
             {
                 // Two-byte unsigned value shown in decimal, for example bytes 0A 00 give "10" on a
                 // little-endian host.
                 ret = BitConverter.ToUInt16(rprArgs.AfData, 0).ToString();
                 break;
             }
-            case SellezoClusterIds.TemperAdjust:        // 0x0209
+            case SellezoClusterIds.TemperatureAdjustGet:        // 0x0209
             {
                 // The raw ADC word is converted to degrees and shown rounded to whole degrees.
                 ushort tmpr = BitConverter.ToUInt16(rprArgs.AfData, 0);
@@ -811,7 +811,7 @@ namespace TelvaNixKit
                 ret = celcius.ToString("0");
                 break;
             }
-            case SellezoClusterIds.Version:             // 0x00FF
+            case SellezoClusterIds.FwRevisionDateGet:             // 0x00FF
             {
                 ret = Encoding.ASCII.GetString(rprArgs.AfData).Replace(',', '.');
                 break;

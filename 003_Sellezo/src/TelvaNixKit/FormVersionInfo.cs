@@ -321,10 +321,10 @@ namespace TelvaNixKit
             TextBoxBase tb = null;
             switch (rpArgs.ClusterId)
             {
-                case SellezoClusterIds.MtVersion:
+                case SellezoClusterIds.MtVersionGet:
                     tb = _rows[rpArgs.RowIndex].TbxFwVersion;
                     break;
-                case SellezoClusterIds.BldStmp:
+                case SellezoClusterIds.FwRevisionDateGet:
                     tb = _rows[rpArgs.RowIndex].TbxFwRevisionDate;
                     break;
                 default:
@@ -344,11 +344,11 @@ namespace TelvaNixKit
             string result = string.Empty;
             switch (rprArgs.ClusterId)
             {
-                case SellezoClusterIds.MtVersion:
+                case SellezoClusterIds.MtVersionGet:
                     result = string.Format("{0:X2}.{1:X2}.{2:X2}.{3:X2}.{4:X2}", 
                         rprArgs.AfData[0], rprArgs.AfData[1], rprArgs.AfData[2], rprArgs.AfData[3], rprArgs.AfData[4]);
                     break;
-                case SellezoClusterIds.BldStmp:
+                case SellezoClusterIds.FwRevisionDateGet:
                     uint buildStamp = BitConverter.ToUInt32(rprArgs.AfData, 0);
                     BuildStamp bldStmp = new BuildStamp(buildStamp);
                     result = bldStmp.BuildDate.ToString();
@@ -502,7 +502,7 @@ namespace TelvaNixKit
                     tb.Text = ConvertAfDataToText(rpMesArgs);
                     // The version reply also carries the board id, transmit power and project id,
                     // so those cells are filled from the same bytes.
-                    if (rpMesArgs.ClusterId == SellezoClusterIds.MtVersion)
+                    if (rpMesArgs.ClusterId == SellezoClusterIds.MtVersionGet)
                     {
                         MtVersion mtVersion = new MtVersion(rpMesArgs.AfData, 0);
                         _rows[rpMesArgs.RowIndex].LblNetAddr.ImageIndex = FormMain.ConvertMtVersionToIconIndex(mtVersion.TelvaNixBoardId);
@@ -918,7 +918,7 @@ namespace TelvaNixKit
         /// Order of queries per node. Each entry must be handled by GetTbxByClusterId and
         /// ConvertAfDataToText.
         /// </summary>
-        private SellezoClusterIds[] _readerClusters = new SellezoClusterIds[] { SellezoClusterIds.MtVersion, SellezoClusterIds.BldStmp };
+        private SellezoClusterIds[] _readerClusters = new SellezoClusterIds[] { SellezoClusterIds.MtVersionGet, SellezoClusterIds.FwRevisionDateGet };
 
         private NodeListItem[] _nodes;
         private RowControlsListItem[] _rows;

@@ -14,7 +14,7 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyProduct("Sellezo.TelvaNix")]
 [assembly: AssemblyCulture("")]
 [assembly: AssemblyFlags(AssemblyNameFlags.None)]
-[assembly: AssemblyHashAlgorithm(AssemblyHashAlgorithm.None)]
+[assembly: AssemblyAlgorithmId(System.Configuration.Assemblies.AssemblyHashAlgorithm.None)]
 
 [assembly: AssemblyVersion("1.2.140.20828")]
 

@@ -27,9 +27,9 @@ namespace Sellezo.TelvaNix
                 if (ErrorText.Length == 0)
                 {
                     na = devInfoRx.NetworkAddress;
-                    if (devInfoRx.DeviceState != DeviceStates.Started &&
-                        devInfoRx.DeviceState != DeviceStates.Configured && 
-                        devInfoRx.DeviceState != DeviceStates.Discovering)
+                    if (devInfoRx.DeviceState != DeviceStates.DEV_ZB_COORD &&
+                        devInfoRx.DeviceState != DeviceStates.DEV_ROUTER && 
+                        devInfoRx.DeviceState != DeviceStates.DEV_NWK_DISC)
                     {
                         ErrorText = string.Format("{0} {1}", "Local Device State ", devInfoRx.DeviceState);
                     }
@@ -86,7 +86,7 @@ namespace Sellezo.TelvaNix
             }
             else
             {
-                if (_srspTicket.Status != ResponseStatus.SUCCESS)
+                if (_srspTicket.Status != ResponseStatus.Success)
                 {
                     ErrorText = "Srsp Status " + _srspTicket.Status.ToString();
                 }
@@ -116,7 +116,7 @@ namespace Sellezo.TelvaNix
             }
             else
             {
-                if (_afcfTicket.Status != ResponseStatus.SUCCESS)
+                if (_afcfTicket.Status != ResponseStatus.Success)
                 {
                     ErrorText = "AfConf Status " + _afcfTicket.Status.ToString();
                 }

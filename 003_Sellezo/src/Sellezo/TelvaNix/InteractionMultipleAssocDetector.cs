@@ -25,8 +25,8 @@ namespace Sellezo.TelvaNix
             ErrorText = devInfoInteraction.ErrorText;
             if (ErrorText.Length == 0)
             {
-                if (devInfoRx.DeviceState != DeviceStates.Started &&
-                    devInfoRx.DeviceState != DeviceStates.Configured)
+                if (devInfoRx.DeviceState != DeviceStates.DEV_ZB_COORD &&
+                    devInfoRx.DeviceState != DeviceStates.DEV_ROUTER)
                 {
                     ErrorText = string.Format("{0} {1}", "Local Device State ", devInfoRx.DeviceState);
                 }

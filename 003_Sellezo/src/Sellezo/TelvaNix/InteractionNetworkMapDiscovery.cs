@@ -38,7 +38,7 @@ namespace Sellezo.TelvaNix
 			// A CC2530 build is taken as coordinator with parent 0. Other builds get their type
 			// from the build type shifted right by one, with 0xffff and 0xff placeholders that a
 			// parent entry overwrites.
-			if(rx_frame_dev_info.DeviceBuildType == TiDeviceBuildTypes.CC2530){ petitioner = new ZigBeeNode(rx_frame_dev_info.IeeeAddress, rx_frame_dev_info.NetworkAddress, 0, ZigBeeDeviceType.CoordinatorType, 0, 0); }
+			if(rx_frame_dev_info.DeviceBuildType == TiDeviceBuildTypes.CC2530){ petitioner = new ZigBeeNode(rx_frame_dev_info.IeeeAddress, rx_frame_dev_info.NetworkAddress, 0, ZigBeeDeviceType.Coordinator, 0, 0); }
 			else
 			{ 
 				ZigBeeDeviceType devtype = (ZigBeeDeviceType)((int)rx_frame_dev_info.DeviceBuildType >> 1);
@@ -61,36 +61,36 @@ namespace Sellezo.TelvaNix
 			// Adding before recursing lets the address check skip this node when it shows up again
 			// as a neighbour.
 			_nodeList.Add(petitioner);
-			if (petitioner.DeviceType == ZigBeeDeviceType.EndDeviceType) { return; } // Ej can not have neighbors.
+			if (petitioner.DeviceType == ZigBeeDeviceType.EndDevice) { return; } // Ej can not have neighbors.
 			InteractionZdoMgmtLqiReq ium_zdo_mgmt_lqi_req = new InteractionZdoMgmtLqiReq();
 			// Only the first page of the table, at start index 0, is requested.
 			NeighborLqiListItem[] neighbors = ium_zdo_mgmt_lqi_req.Go(sellezoPort, petitioner.NetworkAddress, 0);
 			// A node that does not answer stays listed as NoLink and is not explored.
 			if(ium_zdo_mgmt_lqi_req.ErrorText.Length != 0)
 			{
-				petitioner.NodeLinkStatus = NetworkMapNodeLinkStatus.NoLink;
+				petitioner.NodeLinkStatus = NetworkMapNodeLinkStatus.NotResponded;
 				return;
 			}
-			petitioner.NodeLinkStatus = NetworkMapNodeLinkStatus.Ok;
+			petitioner.NodeLinkStatus = NetworkMapNodeLinkStatus.Alive;
 			ZigBeeNode dig;
 			foreach (NeighborLqiListItem neighbor in neighbors)
 			{
 				dig = null;
 				switch (neighbor.Relationship)
 				{
-					case ZigBeeRelationship.ParentRelation:
+					case ZigBeeRelationship.Parent:
 						petitioner.ParentAddress = neighbor.NetworkAddress;
 						// One below the parent, e.g. a parent at depth 1 gives 2.
 						petitioner.Depth = (byte)(neighbor.Depth + 1);
 						petitioner.Lqi = neighbor.Lqi;
 						// Only a coordinator or router parent is followed.
-						if (neighbor.DeviceType == ZigBeeDeviceType.CoordinatorType) { dig = new ZigBeeNode(neighbor.IeeeAddress, neighbor.NetworkAddress, 0, neighbor.DeviceType, neighbor.Depth, neighbor.Lqi); }
-						else if (neighbor.DeviceType == ZigBeeDeviceType.RouterType) { dig = new ZigBeeNode(neighbor.IeeeAddress, neighbor.NetworkAddress, 0xffff, neighbor.DeviceType, neighbor.Depth, neighbor.Lqi); }
+						if (neighbor.DeviceType == ZigBeeDeviceType.Coordinator) { dig = new ZigBeeNode(neighbor.IeeeAddress, neighbor.NetworkAddress, 0, neighbor.DeviceType, neighbor.Depth, neighbor.Lqi); }
+						else if (neighbor.DeviceType == ZigBeeDeviceType.Router) { dig = new ZigBeeNode(neighbor.IeeeAddress, neighbor.NetworkAddress, 0xffff, neighbor.DeviceType, neighbor.Depth, neighbor.Lqi); }
 						break;
-					case ZigBeeRelationship.ChildRelation:
+					case ZigBeeRelationship.Child:
 						dig = new ZigBeeNode(neighbor.IeeeAddress, neighbor.NetworkAddress, petitioner.NetworkAddress, neighbor.DeviceType, neighbor.Depth, neighbor.Lqi);
 						break;
-					case ZigBeeRelationship.UnknowRelation:
+					case ZigBeeRelationship.NoneOfTheAbove:
 						break;
 					default:
 						throw new NotImplementedException("NotImplemented " + neighbor.Relationship);

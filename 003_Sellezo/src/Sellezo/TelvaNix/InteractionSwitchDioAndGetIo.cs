@@ -41,7 +41,7 @@ namespace Sellezo.TelvaNix
             // last step run.
             if (intrSwitch.ErrorText.Length == 0)
             {
-                intrSwitch.Go(sellezoPort, na, SellezoClusterIds.SellezoClusterGetIoState ,null ,fullTimeout );
+                intrSwitch.Go(sellezoPort, na, SellezoClusterIds.SamplingByRequest ,null ,fullTimeout );
             }
             return intrSwitch.ErrorText;
         }

@@ -98,11 +98,11 @@ namespace Sellezo.TelvaNix
             {
                 // Any acknowledgement is taken without matching it to this request. Setting the
                 // event wakes the poll early.
-                case TimtCodes.TimtSrspTicket:
+                case TimtCodes.AF_DATA_SRSP:
                     _srspTicket = e.Frame as TimtRxFrameSrpsTicket;
                     _autoReset.Set();
                     break;
-                case TimtCodes.ZAF_DataC:
+                case TimtCodes.AF_DATA_CONFIRM:
                     var aFrecvSellezo = e.Frame as TimtRxFrameAfDataConfirm;
                     if (aFrecvSellezo.Endpoint != TimtTxFrameAfDataReq.DefaultSellezoEndPoint)
                         break;
@@ -114,7 +114,7 @@ namespace Sellezo.TelvaNix
                         _autoReset.Set();
                     }
                     break;
-                case TimtCodes.ZAF_DataI:
+                case TimtCodes.SellezoDataFrameReceived:
                     // Areq.
                     TimtRxFrameSellezoData aFrecvSellezoAreq = e.Frame as TimtRxFrameSellezoData;
                     // A reply is matched only by cluster and network address, not by transaction

@@ -117,12 +117,12 @@ namespace Sellezo.TelvaNix
  
             switch (e.Frame.CommandId)
             {
-                case TimtCodes.AfDataRequestSrspOrTicket:
+                case TimtCodes.AF_DATA_SRSP:
                     _srspTicket = e.Frame as TimtRxFrameSrpsTicket;
                     _autoReset.Set();
                     break;
 
-                case TimtCodes.AfDataConfirm:
+                case TimtCodes.AF_DATA_CONFIRM:
                     TimtRxFrameAfDataConfirm afcf = e.Frame as TimtRxFrameAfDataConfirm;
                     // Confirms for another endpoint or transaction id belong to other traffic and
                     // are ignored.

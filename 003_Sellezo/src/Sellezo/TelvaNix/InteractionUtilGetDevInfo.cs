@@ -17,8 +17,8 @@ namespace Sellezo.TelvaNix
                 // Taken from rx only when ErrorText is empty. In that case WaitResponse has
                 // already seen a non-null reply with SUCCESS status.
                 na = rx.NetworkAddress;
-                if (rx.DeviceState != DeviceStates.Started &&
-                    rx.DeviceState != DeviceStates.Configured)
+                if (rx.DeviceState != DeviceStates.DEV_ZB_COORD &&
+                    rx.DeviceState != DeviceStates.DEV_ROUTER)
                 {
                     errorText = string.Format("{0} {1}", "Local Device State ", rx.DeviceState);
                 }
@@ -62,7 +62,7 @@ namespace Sellezo.TelvaNix
             }
             else 
             {
-                if (_rx.Status != ResponseStatus.SUCCESS)
+                if (_rx.Status != ResponseStatus.Success)
                 {
                     ErrorText = "Status " + _rx.Status.ToString();
                 }

@@ -33,7 +33,7 @@ namespace Sellezo.TelvaNix
             ConfirmNetworkAddress(sellezoPort, ref na);
             if (ErrorText.Length == 0)
             {
-                Interaction(sellezoPort, na, ZdoAddReqType.Single  ,startIndex);
+                Interaction(sellezoPort, na, ZdoAddReqType.SingleDeviceResponse  ,startIndex);
             }
             // Null when the address check failed or no response came in time; a frame with
             // non-Success status is still returned, with ErrorText set.
@@ -63,14 +63,14 @@ namespace Sellezo.TelvaNix
  
             switch (e.Frame.CommandId)
             {
-                case TimtCodes.ZdoIeeeAddressReqSrspOrTicket:
+                case TimtCodes.ZDO_IEEE_ADDR_SRSP:
                     _srspTicket = e.Frame as TimtRxFrameSrpsTicket;
                     _autoReset.Set();
                     break;
 
                 // Only endpoint 0 confirms after an SRSP ticket count; they wake the waiter
                 // without completing it.
-                case TimtCodes.AfDataConfirm:
+                case TimtCodes.AF_DATA_CONFIRM:
                     if (_srspTicket != null)
                     {
                         TimtRxFrameAfDataConfirm afcf = e.Frame as TimtRxFrameAfDataConfirm;
@@ -82,7 +82,7 @@ namespace Sellezo.TelvaNix
                     }
                     break;
 
-                case TimtCodes.ZdoIeeeAddressRsp:
+                case TimtCodes.ZDO_IEEE_ADDR_RSP:
                     if (_srspTicket != null)
                     {
                         //нас интересует только тот, который мы ждем

@@ -83,12 +83,12 @@ namespace Sellezo.TelvaNix
  
             switch (e.Frame.CommandId)
             {
-                case TimtCodes.ZdoIeeeAddressReqSrspOrTicket:
+                case TimtCodes.ZDO_IEEE_ADDR_SRSP:
                     _srspTicket = e.Frame as TimtRxFrameSrpsTicket;
                     _autoReset.Set();
                     break;
 
-                case TimtCodes.AfDataConfirm:
+                case TimtCodes.AF_DATA_CONFIRM:
                     if (_srspTicket != null)
                     {
                         TimtRxFrameAfDataConfirm afcf = e.Frame as TimtRxFrameAfDataConfirm;
@@ -101,7 +101,7 @@ namespace Sellezo.TelvaNix
                     break;
 
                 // Only the response from the node being asked is kept; others are ignored.
-                case TimtCodes.ZdoIeeeAddressRsp:
+                case TimtCodes.ZDO_IEEE_ADDR_RSP:
                     if (_srspTicket != null)
                     {
                         //нас интересует только тот, который мы ждем

@@ -50,7 +50,7 @@ namespace Sellezo.TelvaNix
         {
             switch (e.Frame.CommandId)
             {
-                case TimtCodes.SELLEZO_EX_ZDO_MGMT_LQI_REQ_SRSP:
+                case TimtCodes.ZDO_MGMT_LQI_SRSP:
                     _srspTicket = e.Frame as TimtRxFrameSrpsTicket;
                     _autoReset.Set();
                     break;
@@ -69,7 +69,7 @@ namespace Sellezo.TelvaNix
                     }
                     break;
 
-                case TimtCodes.SELLEZO_EX_ZDO_MGMT_LQI_RESPONSE:
+                case TimtCodes.ZDO_MGMT_LQI_RSP:
                     if (_srspTicket != null)
                     {
                         TimtRxFrameLqiRsp rx = e.Frame as TimtRxFrameLqiRsp;
@@ -101,7 +101,7 @@ namespace Sellezo.TelvaNix
             }
             else
             {
-                if (_rx.Status != ResponseStatus.SUCCESS)
+                if (_rx.Status != ResponseStatus.Success)
                 {
                     ErrorText = "AREQ Status " + _rx.Status.ToString();
                     return;

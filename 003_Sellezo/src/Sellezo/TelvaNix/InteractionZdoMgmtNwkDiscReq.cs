@@ -51,7 +51,7 @@ namespace Sellezo.TelvaNix
 		{
 			switch (e.Frame.CommandId)
 			{
-				case TimtCodes.SRSP_TICKET:
+				case TimtCodes.ZDO_MGMT_NWK_DISC_REQ_SRSP:
 					_srspTicket = e.Frame as TimtRxFrameSrpsTicket;
 					_autoReset.Set();
 					break;

@@ -87,14 +87,14 @@ namespace Sellezo.TelvaNix
         {
             switch (e.Frame.CommandId)
             {
-                case TimtCodes.ZdoPermitJoiningReqSrspOrTicket:
+                case TimtCodes.ZDO_MGMT_PERMIT_JOIN_SRSP:
                     _srspTicket = e.Frame as TimtRxFrameSrpsTicket;
                     _autoReset.Set();
                     break;
 
                 // Only endpoint 0 confirms are taken, and only after the SRSP ticket, so confirms
                 // for other traffic are ignored.
-                case TimtCodes.AfDataConfirm:
+                case TimtCodes.AF_DATA_CONFIRM:
                     //Обработка для шлюза, SRSP прийдет потом.
                     if (_srspTicket != null)
                     {
@@ -107,7 +107,7 @@ namespace Sellezo.TelvaNix
                     }
                     break;
 
-                case TimtCodes.ZdoPermitJoiningRsp:
+                case TimtCodes.ZDO_MGMT_PERMIT_JOIN_RSP:
                     if (_srspTicket != null)
                     {
                         //нас интересует только тот, который мы ждем

@@ -18,7 +18,7 @@ namespace Sellezo.TelvaNix
 			Depth = depth;
 			Lqi = lqi;
 			// Stays NotVisited until this node's neighbour table is queried.
-			NodeLinkStatus = NetworkMapNodeLinkStatus.NotVisited;
+			NodeLinkStatus = NetworkMapNodeLinkStatus.Unknown;
 		}
 		public ZigBeeDeviceType DeviceType { get; private set; }
 		public byte Depth { get; set; }
