@@ -79,10 +79,8 @@ namespace Sellezo.TelvaNix.Vissup
                 {
                     this._valuesRect.Width += dif;
 
-                    // The divisor is one less than the column count, yet every column gets the
-                    // share, so the columns overshoot the width added above; a single column
-                    // divides by zero and gets infinity.
-                    dif /= (this.ColumnsWidth.Length - 1);
+                    // Every column gets an equal share of the width added above.
+                    dif /= this.ColumnsWidth.Length;
 
                     for (int i = 0; i < this.ColumnsWidth.Length; i++)
                         this.ColumnsWidth[i] += dif;

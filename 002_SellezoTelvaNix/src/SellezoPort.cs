@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO.Ports;
+using System.Threading;
 
 namespace Sellezo.TelvaNix
 {
@@ -19,6 +20,8 @@ namespace Sellezo.TelvaNix
         private bool _disposed = false;
 
         private SerialPort _serialPort;
+
+        private Thread _monoReader;
 
         private int _rxBufferOccupancy;
 
@@ -149,6 +152,12 @@ namespace Sellezo.TelvaNix
                 _serialPort.DiscardOutBuffer();
                 _rxBufferOccupancy = 0;                
                 _serialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived);
+                // Mono's SerialPort never raises DataReceived: a loop reads what arrives instead.
+                if (Type.GetType("Mono.Runtime") != null && (_monoReader == null || !_monoReader.IsAlive))
+                {
+                    _monoReader = new Thread(ReadWhileOpen) { IsBackground = true };
+                    _monoReader.Start();
+                }
             }
         }
         /// <summary>
@@ -164,6 +173,27 @@ namespace Sellezo.TelvaNix
             {
                 return;
             }
+            ReadReceived();
+        }
+        private void ReadWhileOpen()
+        {
+            while (_serialPort.IsOpen)
+            {
+                try
+                {
+                    if (_serialPort.BytesToRead > 0)
+                    {
+                        ReadReceived();
+                    }
+                }
+                catch (Exception) when (!_serialPort.IsOpen)
+                {
+                }
+                Thread.Sleep(10);
+            }
+        }
+        private void ReadReceived()
+        {
             int n = _serialPort.BytesToRead;
             if (n + _rxBufferOccupancy > BUFFER_SIZE)
             {
@@ -186,10 +216,10 @@ namespace Sellezo.TelvaNix
                         return;
                     }
                     
-                    int fullLen = TimtFrame.GetFullLenByHeader(buffer);
+                    int fullLen = buffer[i + 1] + TimtFrame.MetaLength;
                     if (i + fullLen > bufferOccupancy)
                     {
-                        continue;
+                        return;
                     }
                     
                     byte[] frameBytes = new byte[fullLen];

@@ -54,11 +54,8 @@ namespace Sellezo.TelvaNix
         {
             get
             {
-                // High byte first; this has to match the order UshortToArray writes.
-                ushort networkAddress =
-                    (ushort)((ushort)this.FrameBuffer[NA_INDEX] << 8);
-                networkAddress += this.FrameBuffer[NA_INDEX + 1];
-                return networkAddress;
+                // Low byte first, the order UshortToArray writes.
+                return BitConverter.ToUInt16(this.FrameBuffer, NA_INDEX);
             }
         }
 

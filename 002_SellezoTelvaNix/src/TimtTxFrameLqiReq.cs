@@ -58,12 +58,8 @@ using System.Text;
         {
             get
             {
-                // High byte first, the same order as the other request frames use; for bytes 0x12,
-                // 0x34 the result is 0x1234.
-                ushort networkAddress =
-                    (ushort)((ushort)this.FrameBuffer[NA_INDEX] << 8);
-                networkAddress += this.FrameBuffer[NA_INDEX + 1];
-                return networkAddress;
+                // Low byte first, the order UshortToArray writes.
+                return BitConverter.ToUInt16(this.FrameBuffer, NA_INDEX);
             }
         }
 

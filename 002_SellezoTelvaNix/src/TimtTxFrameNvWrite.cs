@@ -43,9 +43,8 @@ namespace Sellezo.TelvaNix
         {
             get 
             {
-                ushort index = (ushort)(FrameBuffer[ID_INDEX] << 8);
-                index += FrameBuffer[ID_INDEX + 1];
-                return index;
+                // Low byte first, the order UshortToArray writes.
+                return BitConverter.ToUInt16(FrameBuffer, ID_INDEX);
             }
         }
         /// <summary>

@@ -60,12 +60,8 @@ namespace Sellezo.TelvaNix
         {
             get
             {
-                // Reads the address high byte first, so this matches only if UshortToArray writes
-                // big-endian; for 0x1234 it expects bytes 0x12, 0x34.
-                ushort networkAddress =
-                    (ushort)((ushort)this.FrameBuffer[NA_INDEX] << 8);
-                networkAddress += this.FrameBuffer[NA_INDEX + 1];
-                return networkAddress;
+                // Low byte first, the order UshortToArray writes.
+                return BitConverter.ToUInt16(this.FrameBuffer, NA_INDEX);
             }
         }
 

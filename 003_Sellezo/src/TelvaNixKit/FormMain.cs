@@ -81,7 +81,7 @@ namespace TelvaNixKit
         /// </summary>
         private readonly string[] _announcesRowLabels = new string[]{"Cn", "Date", "IEEE", "Addr", "DevType" };
         private readonly string[] _netDiscryRowLabels = new string[] { "Network", "PAN ID", "Ext PAN ID", "ZStack Profile", "ZigBee Version", "Logical Channel", "Permit Joining" };
-        private readonly string[] _netwrkMapRowLabels = new string[] { "D", "IEEE", "Addr", "Parn", "DevType"};
+        private readonly string[] _netwrkMapRowLabels = new string[] { "D", "IEEE", "Addr", "Parn", "DevType", "Link"};
         private readonly string[] _localPropRowLabels = new string[] { "IEEE Address", "Network Address", "Device Build Type", "Device State", "Assoc Devices Count" };
         private readonly string[] _localResetIndRowLabels = new string[] { "Reset Reason", "TransportRev", "TxPowerId", "ProjectId", "MinorRel", "TelvaNixHwRev" };
         private readonly string[] _localZdoStateRowLabels = new string[] { "ZDO State", "Current State" };
@@ -616,10 +616,10 @@ namespace TelvaNixKit
                 indexOfRowWhereMoveTheMouse = this.kplIoSamples.SelectedRowIndex; // we can get Unknown id for MoveredRowIndex in case we call directly from GUI
             }
             ushort na = _ioSampleList[indexOfRowWhereMoveTheMouse].IoSample.NetworkAddress;
-            // Example: DigitalData 0b011 gives 0x02, so SetDio1 is sent; 0b001 gives 0, so
-            // ClearDio1 is sent.
+            // Example: DigitalData 0b011 gives 0x02 (output on), so BinaryOutOff1 is sent; 0b001
+            // gives 0, so BinaryOutOn1 is sent.
             int dio = _ioSampleList[indexOfRowWhereMoveTheMouse].IoSample.DigitalData & 0x02;
-            SellezoClusterIds indx = (SellezoClusterIds)((dio > 0) ? SellezoClusterIds.BinaryOutOn1 : SellezoClusterIds.BinaryOutOff1);
+            SellezoClusterIds indx = (SellezoClusterIds)((dio > 0) ? SellezoClusterIds.BinaryOutOff1 : SellezoClusterIds.BinaryOutOn1);
             this.ToggleDioReq(na, indx);
         }
         #endregion
@@ -1613,7 +1613,7 @@ namespace TelvaNixKit
                 for (int i = 0; i < rx.AssocDevCount; i++)
                 {
                     // Indexes 0 to 7 and 16 to 19 go to the values column in lines of four. The
-                    // rest go to the labels column, flushed after the fifth entry. Example: with
+                    // rest go to the labels column, also in lines of four. Example: with
                     // 10 devices, indexes 0 to 7 give two value lines and 8 and 9 give one label
                     // line.
                     if (i < 8 || (i > 15 && i < 20))
@@ -1631,7 +1631,7 @@ namespace TelvaNixKit
                     {
                         rowsAtLine2++;
                         str2 += String.Format("{0:X4} ", rx.AssocDevList[i]);
-                        if (rowsAtLine2 > rowsInLine)
+                        if (rowsAtLine2 == rowsInLine)
                         {
                             labels.Add(str2);
                             rowsAtLine2 = 0;

@@ -208,9 +208,9 @@ namespace TelvaNixKit
             row.LblNetAddr.Text = node.NetworkAddress.ToString("X4").PadLeft(13);
             row.LblNetAddr.TextAlign = lblNetAddr0.TextAlign;
 
-            row.TbxProjectId.BackColor = tbxProjectId0.BackColor;
+            row.TbxProjectId.BackColor = backColor;
             row.TbxProjectId.BorderStyle = tbxProjectId0.BorderStyle;
-            row.TbxProjectId.ForeColor = tbxProjectId0.ForeColor ;
+            row.TbxProjectId.ForeColor = foreColor;
             row.TbxProjectId.Location = new Point(tbxProjectId0.Left, tbxProjectId0.Top + topBase);
             row.TbxProjectId.MaxLength = tbxProjectId0.MaxLength;
             row.TbxProjectId.Name = "tbxProjectId" + index;
@@ -220,9 +220,9 @@ namespace TelvaNixKit
             row.TbxProjectId.TextAlign = tbxProjectId0.TextAlign;
             row.TbxProjectId.KeyUp += new KeyEventHandler(TextBox_KeyUp);
 
-            row.TbxPowerTx.BackColor = tbxPowerTx0.BackColor;
+            row.TbxPowerTx.BackColor = backColor;
             row.TbxPowerTx.BorderStyle = tbxPowerTx0.BorderStyle;
-            row.TbxPowerTx.ForeColor = tbxPowerTx0.ForeColor;
+            row.TbxPowerTx.ForeColor = foreColor;
             row.TbxPowerTx.Location = new Point(tbxPowerTx0.Left, tbxPowerTx0.Top + topBase);
             row.TbxPowerTx.MaxLength = tbxPowerTx0.MaxLength;
             row.TbxPowerTx.Name = "tbxPowerTx" + index;
@@ -232,8 +232,7 @@ namespace TelvaNixKit
             row.TbxPowerTx.TextAlign = tbxPowerTx0.TextAlign;
             row.TbxPowerTx.KeyUp += new KeyEventHandler(TextBox_KeyUp);
 
-            // Only the two cells the worker fills take the checked or unchecked colours. Project
-            // and power keep row 0's colours.
+            // The cells the worker fills take the checked or unchecked colours.
             row.TbxFwVersion.BackColor = backColor;
             row.TbxFwVersion.BorderStyle = tbxFwVersion0.BorderStyle;
             row.TbxFwVersion.ForeColor = foreColor;
