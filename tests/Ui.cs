@@ -18,6 +18,11 @@ namespace TelvaNixKit.Tests
             return (T)o.GetType().GetField(name, Any).GetValue(o);
         }
 
+        public static void Set(object o, string name, object value)
+        {
+            o.GetType().GetField(name, Any).SetValue(o, value);
+        }
+
         public static object Call(object o, string name, params object[] args)
         {
             foreach (MethodInfo m in o.GetType().GetMethods(Any))
@@ -29,6 +34,25 @@ namespace TelvaNixKit.Tests
                 }
             }
             throw new MissingMethodException(name);
+        }
+
+        /// <summary>Gives the coordinator stand-in a command (see stubs/run-standin.sh).</summary>
+        public static void Standin(string command)
+        {
+            using (var fifo = new System.IO.StreamWriter(new System.IO.FileStream("/tmp/telvanix-cmd", System.IO.FileMode.Open, System.IO.FileAccess.Write)))
+            {
+                fifo.WriteLine(command);
+            }
+        }
+
+        /// <summary>Shows FormMain and opens the stand-in's port with its Open button.</summary>
+        public static FormMain OpenMain()
+        {
+            var form = new FormMain();
+            form.Show();
+            Get<ToolStripComboBox>(form, "cboSerialPort").Text = "/dev/ttyUSB9";
+            Call(form, "btnOpenClosePort_Click", form, EventArgs.Empty);
+            return form;
         }
 
         /// <summary>Runs the message loop until the condition holds; false after the time is up.</summary>
