@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -27,7 +28,9 @@ namespace TelvaNixKit.Tests
         {
             foreach (MethodInfo m in o.GetType().GetMethods(Any))
             {
-                if (m.Name == name && m.GetParameters().Length == args.Length)
+                var ps = m.GetParameters();
+                if (m.Name == name && ps.Length == args.Length && ps.All(p => args[p.Position] == null
+                    || (p.ParameterType.IsByRef ? p.ParameterType.GetElementType() : p.ParameterType).IsInstanceOfType(args[p.Position])))
                 {
                     try { return m.Invoke(o, args); }
                     catch (TargetInvocationException e) { throw e.InnerException; }
