@@ -41,8 +41,7 @@ if [[ ! -f $lib || $here/ptyserial.c -nt $lib ]]; then
     echo "building $lib" >&2
     gcc -shared -fPIC -o "$lib" "$here/ptyserial.c" -ldl
 fi
-newer=$([[ -f $exe ]] && find "$here/Coordinator" \( -name bin -o -name obj \) -prune -o -name '*.cs*' -newer "$exe" -print)
-if [[ ! -f $exe || -n $newer ]]; then
+if [[ ! -f $exe || -n $(find "$here/Coordinator" \( -name bin -o -name obj \) -prune -o -name '*.cs*' -newer "$exe" -print) ]]; then
     echo "building $exe" >&2
     dotnet build "$here/Coordinator/Coordinator.csproj" -c Release -o "$out/coordinator" >&2
 fi
