@@ -36,8 +36,7 @@ namespace TelvaNixKit.Tests
                 Assert.Equal(new[] { "0011223344556677", "1234", "Coordinator", "DEV_ZB_COORD", "2" }, Ui.Get<string[]>(form, "_devInfos"));
                 Assert.Equal(new[] { "7901 7902 " }, Ui.Get<string[]>(form, "_devList"));
 
-                // Ctrl+C cannot be sent here: Mono never registers the shortcut of a ContextMenuStrip item
-                // whose ShortcutKeys is set after it was added, so the menu item is clicked instead.
+                // Mono does not act on the Ctrl+C shortcut of this context menu item, so the item is clicked.
                 Clipboard.SetText("none");
                 form.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Copy IEEE address").PerformClick();
                 Assert.Equal("0011223344556677", Clipboard.GetText());
