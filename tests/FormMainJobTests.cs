@@ -36,8 +36,7 @@ namespace TelvaNixKit.Tests
         [Fact]
         public void LocalNodeFillsOnOpenAndOnRefreshThenCloseClosesThePort()
         {
-            var form = Ui.OpenMain();
-            try
+            Ui.WithMain(form =>
             {
                 Assert.True(Ui.Pump(() => Pages(form, "kplLocalProps").Count > 0));
                 Pages(form, "kplLocalProps").Clear();
@@ -49,18 +48,13 @@ namespace TelvaNixKit.Tests
                 Assert.Contains("1A2B", row[5]);
                 Click(form, "btnOpenClosePort_Click");
                 Assert.False(Ui.Get<SellezoPort>(form, "_sellezoPort").IsOpen);
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void ResetShowsTheIndicationThenTheStateChanges()
         {
-            var form = Ui.OpenMain();
-            try
+            Ui.WithMain(form =>
             {
                 var panel = Ui.Get<KitPanelKangaroo>(form, "kplLocalProps");
                 Assert.True(Ui.Pump(() => Pages(form, "kplLocalProps").Count > 0));
@@ -68,18 +62,13 @@ namespace TelvaNixKit.Tests
                 Assert.True(Ui.Pump(() => panel.Labels[0] == "Reset Reason"));
                 Assert.Equal(new[] { "External", "2", "245", "TelvaNixKit", "Coordinator", "CoordinatorV1" }, Pages(form, "kplLocalProps")[0]);
                 Assert.True(Ui.Pump(() => panel.Labels[0] == "ZDO State" && Pages(form, "kplLocalProps")[0][1] == "DEV_ZB_COORD"));
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void DiscoveryAndPermitJoiningShowTheNetworkAndTheNewDevicesAnnounce()
         {
-            var form = Ui.OpenMain();
-            try
+            Ui.WithMain(form =>
             {
                 Click(form, "tsmiDscAllCh_Click");
                 Assert.True(Ui.Pump(() => Pages(form, "kplNetDiscovery").Count > 0));
@@ -95,18 +84,13 @@ namespace TelvaNixKit.Tests
                 Assert.True(Ui.Pump(() => Pages(form, "kplNetDiscovery").Count > 0 && Pages(form, "kplNetDiscovery")[0][6] == "Closed"));
                 Click(form, "tsmiAnnouncesClear_Click");
                 Assert.Empty(Rows(form, "kplAnnounces"));
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void NetworkMapListsEveryNodeAndCopiesTheHoveredRow()
         {
-            var form = Ui.OpenMain();
-            try
+            Ui.WithMain(form =>
             {
                 Click(form, "tsmiNetMapRefresh_Click");
                 Assert.True(Ui.Pump(() => Rows(form, "kplNetMap").Count >= 6));
@@ -118,18 +102,13 @@ namespace TelvaNixKit.Tests
                 Ui.Set(Ui.Get<KitPanelZebra>(form, "kplNetMap"), "_moveredRowIndex", 0);
                 Click(form, "tsmiNetMapCopyNetworkAddress_Click");
                 Assert.Equal("0000", Clipboard.GetText());
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void IncomingDataShowsEachNodeMarksButtonAndSilenceAndSwitchesViews()
         {
-            var form = Ui.OpenMain();
-            try
+            Ui.WithMain(form =>
             {
                 var samples = Ui.Get<IoSampleList>(form, "_ioSampleList");
                 Assert.True(Ui.Pump(() => samples.Count >= 4, 8000));
@@ -157,18 +136,13 @@ namespace TelvaNixKit.Tests
                 Assert.Equal("00124B0001D5E102", Clipboard.GetText());
                 Click(form, "tsmiIoSampleClear_Click");
                 Assert.Empty(Rows(form, "kplIoSamples"));
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void StatusBarShowsBadFramesAndFailuresAndClearsOnClick()
         {
-            var form = Ui.OpenMain();
-            try
+            Ui.WithMain(form =>
             {
                 Assert.True(Ui.Pump(() => Status(form) == "Done"));
                 Ui.Standin("garbage");
@@ -180,11 +154,7 @@ namespace TelvaNixKit.Tests
                 Click(form, "kplLocalProps_RefreshButtonClick");
                 Assert.True(Ui.Pump(() => Status(form).StartsWith("Failed: ")));
                 Assert.True(Ui.Get<KitPanelKangaroo>(form, "kplLocalProps").RefreshButtonEnabled);
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
     }
 }

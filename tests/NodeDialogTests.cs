@@ -48,12 +48,10 @@ namespace TelvaNixKit.Tests
         [Fact]
         public void RemoteParamsGetSetAndGetBackWhileAnOutOfReachNodeFailsInItsRow()
         {
-            var form = Ui.OpenMain();
-            FormRemoteParam dlg = null;
-            try
+            Ui.WithMain(form =>
             {
                 int ed, lost;
-                dlg = OpenFromMap<FormRemoteParam>(form, "tsmiNetMapAdjustNodeSettings_Click", out ed, out lost);
+                var dlg = OpenFromMap<FormRemoteParam>(form, "tsmiNetMapAdjustNodeSettings_Click", out ed, out lost);
                 ((CheckBox)Find(dlg, "chkUsed" + lost)).CheckState = CheckState.Checked;
                 Press(dlg, "btnGet", "Get");
                 Assert.Equal("Passed", Find(dlg, "lblResult" + ed).Text);
@@ -77,23 +75,16 @@ namespace TelvaNixKit.Tests
 
                 Find(dlg, "tbxSamplePeriod" + ed).Text = "2";
                 Press(dlg, "btnSet", "Set");
-            }
-            finally
-            {
-                dlg?.Close();
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void FirmwareVersionShowsProjectPowerBoardAndBuildDate()
         {
-            var form = Ui.OpenMain();
-            FormVersionInfo dlg = null;
-            try
+            Ui.WithMain(form =>
             {
                 int ed, lost;
-                dlg = OpenFromMap<FormVersionInfo>(form, "tsmiNetMapFwVersion_Click", out ed, out lost);
+                var dlg = OpenFromMap<FormVersionInfo>(form, "tsmiNetMapFwVersion_Click", out ed, out lost);
                 Press(dlg, "btnGet", "Get");
 
                 Assert.Equal("Passed", Find(dlg, "lblResult" + ed).Text);
@@ -102,19 +93,13 @@ namespace TelvaNixKit.Tests
                 Assert.Equal(2, ((Label)Find(dlg, "lblNetAddr" + ed)).ImageIndex);
                 Assert.StartsWith("02.D5.02.04.12", Find(dlg, "tbxFwVersion" + ed).Text);
                 Assert.Contains("2013", Find(dlg, "tbxFwRevDate" + ed).Text);
-            }
-            finally
-            {
-                dlg?.Close();
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void ToggleDioSwitchesTheOutputShownInTheNextSample()
         {
-            var form = Ui.OpenMain();
-            try
+            Ui.WithMain(form =>
             {
                 var list = Ui.Get<IoSampleList>(form, "_ioSampleList");
                 Assert.True(Ui.Pump(() => Sample(form, EndDevice) != null, 8000));
@@ -126,11 +111,7 @@ namespace TelvaNixKit.Tests
                 Assert.True(Ui.Pump(() => (Sample(form, EndDevice).DigitalData & 0x02) != before));
                 Ui.Call(form, "tsmiToogleDio_Click", form, EventArgs.Empty);
                 Assert.True(Ui.Pump(() => (Sample(form, EndDevice).DigitalData & 0x02) == before));
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]

@@ -48,14 +48,27 @@ namespace TelvaNixKit.Tests
             }
         }
 
-        /// <summary>Shows FormMain and opens the stand-in's port with its Open button.</summary>
-        public static FormMain OpenMain()
+        /// <summary>
+        /// Shows FormMain, opens the stand-in's port with its Open button and runs the job; then
+        /// closes every open window, the dialogs first, so the port is closed for the next test.
+        /// </summary>
+        public static void WithMain(Action<FormMain> job)
         {
             var form = new FormMain();
-            form.Show();
-            Get<ToolStripComboBox>(form, "cboSerialPort").Text = "/dev/ttyUSB9";
-            Call(form, "btnOpenClosePort_Click", form, EventArgs.Empty);
-            return form;
+            try
+            {
+                form.Show();
+                Get<ToolStripComboBox>(form, "cboSerialPort").Text = "/dev/ttyUSB9";
+                Call(form, "btnOpenClosePort_Click", form, EventArgs.Empty);
+                job(form);
+            }
+            finally
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+                {
+                    open.Close();
+                }
+            }
         }
 
         /// <summary>Runs the message loop until the condition holds; false after the time is up.</summary>
