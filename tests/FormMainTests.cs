@@ -47,5 +47,19 @@ namespace TelvaNixKit.Tests
                 Assert.Empty(Application.OpenForms.OfType<FormAbout>());
             }
         }
+
+        [Fact]
+        public void AssocConflictsTemplatePutsEachAddedRowBelowTheLast()
+        {
+            using (var form = new TelvaNixKit.Forms.FormAssocConflictsTemplate())
+            {
+                form.Show();
+                var get = form.Controls.Find("btnGet", true).OfType<Button>().Single();
+                get.PerformClick();
+                get.PerformClick();
+
+                Assert.True(form.Controls.Find("chkUsed5", true).Single().Top > form.Controls.Find("chkUsed4", true).Single().Top);
+            }
+        }
     }
 }

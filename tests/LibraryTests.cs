@@ -112,6 +112,31 @@ namespace TelvaNixKit.Tests
                 Assert.Equal(3, clicks);
             }
         }
+
+        [Fact]
+        public void TextButtonClosesItsDialogWithItsResultAndLeavesDefaultWithTheFocus()
+        {
+            using (var dialog = new Form())
+            {
+                var ok = new TextButton { DialogResult = DialogResult.OK };
+                var box = new TextBox();
+                dialog.Controls.AddRange(new Control[] { ok, box });
+                bool defaultWhileFocused = false, defaultAfterLeaving = true;
+                dialog.Shown += (s, e) =>
+                {
+                    ok.Focus();
+                    defaultWhileFocused = ok.IsDefault;
+                    box.Focus();
+                    defaultAfterLeaving = ok.IsDefault;
+                    ok.PerformClick();
+                    dialog.BeginInvoke((Action)dialog.Close);
+                };
+
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                Assert.True(defaultWhileFocused);
+                Assert.False(defaultAfterLeaving);
+            }
+        }
     }
 
     public class RequestFrameTests

@@ -73,8 +73,13 @@ namespace TelvaNixKit.Tests
                 Assert.Equal("700", Find(dlg, "tbxPollRate" + ed).Text);
                 Assert.True(Ui.Pump(() => Sample(form, EndDevice)?.SamplingPeriod == TimeSpan.FromSeconds(1), 8000));
 
+                // A row ticked while the write runs had no data when Set was pressed: it is skipped.
                 Find(dlg, "tbxSamplePeriod" + ed).Text = "2";
-                Press(dlg, "btnSet", "Set");
+                ((Button)Find(dlg, "btnSet")).PerformClick();
+                ((CheckBox)Find(dlg, "chkUsed" + lost)).CheckState = CheckState.Checked;
+                Assert.True(Ui.Pump(() => Find(dlg, "btnSet").Text == "Set", 20000));
+                Assert.Equal("Done", Ui.Get<ToolStripStatusLabel>(dlg, "lblStatus").Text);
+                Assert.Equal("Skipped", Find(dlg, "lblResult" + lost).Text);
             });
         }
 

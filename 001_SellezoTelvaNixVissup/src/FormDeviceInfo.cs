@@ -198,14 +198,16 @@ namespace Sellezo.TelvaNix.Vissup
             pointfs[4] = new PointF(pointfs[3].X + 2, pointfs[0].Y);
             pointfs[5] = new PointF(rect.X + rect.Width, pointfs[4].Y);
 
-            e.Graphics.DrawLines(new Pen(penColor, 1.2f), pointfs);
+            using (Pen pen = new Pen(penColor, 1.2f))
+                e.Graphics.DrawLines(pen, pointfs);
 
             // The footer text starts 5 pixels right of the notch's last corner, just below the
             // middle line.
             x = (float)pointfs[4].X + 5f;
             y = (float)pointfs[4].Y + 2;
 
-            e.Graphics.DrawString("N O R T E X", this.Font, new SolidBrush(penColor), x, y);
+            using (SolidBrush brush = new SolidBrush(penColor))
+                e.Graphics.DrawString("N O R T E X", this.Font, brush, x, y);
         }
 
         /// <summary>

@@ -127,8 +127,8 @@ namespace Sellezo.TelvaNix.Vissup
             _values[4] = "-";
             _values[5] = "-";
             _values[6] = "-";
-            // Clear does not call Invalidate, so the dashes appear only at the next repaint.
             _values[7] = "-";
+            Invalidate();
         }
 
         //---------------------------------------------------------------------
@@ -218,8 +218,8 @@ namespace Sellezo.TelvaNix.Vissup
             pa[4] = new PointF(pa[3].X + 2.0f, pa[0].Y);
             pa[5] = new PointF(rectf.X + rectf.Width, pa[4].Y);
 
-            // This Pen, and the brush used for the text, are not disposed here.
-            e.Graphics.DrawLines(new Pen(clr, 1.2f), pa);
+            using (Pen pen = new Pen(clr, 1.2f))
+                e.Graphics.DrawLines(pen, pa);
 
             // Locate the header text.
             x = pa[4].X + OFFSET;
@@ -227,7 +227,8 @@ namespace Sellezo.TelvaNix.Vissup
             y = pa[4].Y + 2.0f;
 
             // Draw the header text after the graphic.
-            e.Graphics.DrawString("N O D E S", Font, new SolidBrush(clr), x, y);
+            using (SolidBrush brush = new SolidBrush(clr))
+                e.Graphics.DrawString("N O D E S", Font, brush, x, y);
         } // DrawCyritixHeader
 
         //---------------------------------------------------------------------

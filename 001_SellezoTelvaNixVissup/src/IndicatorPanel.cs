@@ -192,7 +192,8 @@ namespace Sellezo.TelvaNix.Vissup
 				new PointF (x1 + 5 + 5 + 5, rect.Y + rect.Height / 2F),
 				new PointF (rect.X + rect.Width, rect.Y + rect.Height / 2F)
 			};
-			e.Graphics.DrawLines (new Pen (ColorShem.HeaderCurve, 1.2F), pts);
+			using (Pen pen = new Pen (ColorShem.HeaderCurve, 1.2F))
+				e.Graphics.DrawLines (pen, pts);
 
 			using (Font f = HeaderFont) 
 			{
@@ -202,20 +203,23 @@ namespace Sellezo.TelvaNix.Vissup
 				// the middle line.
 				float x = pts[4].X + 3 + 7;
 				float y = pts[4].Y + 2;
-				e.Graphics.DrawString (s, f, new SolidBrush (ColorShem.HeaderNormalText), x, y);
+				using (SolidBrush brush = new SolidBrush (ColorShem.HeaderNormalText))
+					e.Graphics.DrawString (s, f, brush, x, y);
 			}
 		} //DrawHeader
 
 		private void DrawError (string s, Rectangle rect, PaintEventArgs e)
 		{
-			e.Graphics.FillRectangle (new SolidBrush (ColorShem.HeaderErrorGrad1), rect);
+			using (SolidBrush brush = new SolidBrush (ColorShem.HeaderErrorGrad1))
+				e.Graphics.FillRectangle (brush, rect);
 
 			using (Font f = HeaderFont)
 			{
 				SizeF size = e.Graphics.MeasureString (s, f);
 				float x = rect.X + (rect.Width - size.Width) / 2;
 
-				e.Graphics.DrawString (s, f, new SolidBrush (ColorShem.HeaderErrorText), x, rect.Y);
+				using (SolidBrush brush = new SolidBrush (ColorShem.HeaderErrorText))
+					e.Graphics.DrawString (s, f, brush, x, rect.Y);
 			}
 		} //DrawError
 		#endregion

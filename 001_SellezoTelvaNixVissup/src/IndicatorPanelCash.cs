@@ -44,16 +44,15 @@ namespace Sellezo.TelvaNix.Vissup
 
         public byte AvrgLqi
         {
-            // Throws DivideByZeroException while Count is zero, which holds after Clear and before
-            // the first Update.
-            get { return (byte)(this._sumLqi / this._count); }
+            // Zero while Count is zero, after Clear and before the first Update.
+            get { return this._count == 0 ? (byte)0 : (byte)(this._sumLqi / this._count); }
         }
 
         public int  AvrgRssi
         {
             // The uint count converts the int sum to long before dividing, so a negative sum stays
-            // negative: -300 / 3 gives -100.
-            get { return (int)(this._sumRssi/ _count); }
+            // negative: -300 / 3 gives -100. Zero while Count is zero.
+            get { return _count == 0 ? 0 : (int)(this._sumRssi/ _count); }
         }
 
         public void Clear()

@@ -328,7 +328,7 @@ namespace Sellezo.TelvaNix.Vissup
             // Must follow InitializeComponent, since ResizeElements reads Font and the
             // imlWaitScreen image size set there.
             ResizeElements();
-            _waitScreenTimer = new Timer();
+            _waitScreenTimer = new Timer(components);
             _waitScreenTimer.Interval = _waitScreenTimerInterval;
             _waitScreenTimer.Tick += new EventHandler(WaitScreenTimerCallback);
         }
@@ -645,7 +645,8 @@ namespace Sellezo.TelvaNix.Vissup
             }
 
             e.Graphics.FillRectangle(headerBrush, _headerRect);
-            e.Graphics.DrawString(_header, Font, new SolidBrush(_headerForeColor), _headerPoint);
+            using (SolidBrush brush = new SolidBrush(_headerForeColor))
+                e.Graphics.DrawString(_header, Font, brush, _headerPoint);
 
             if (RefreshButtonVisible)
             {
@@ -786,10 +787,11 @@ namespace Sellezo.TelvaNix.Vissup
                 // The text sits directly above the animation image, horizontally centred in rect.
                 float progressTop = (float)_waitScreenLoation.Y - progressSize.Height;
 
-                g.DrawString(progressState, Font,
-                    new SolidBrush(_headerForeColor),
-                    progressLeft,
-                    progressTop);
+                using (SolidBrush brush = new SolidBrush(_headerForeColor))
+                    g.DrawString(progressState, Font,
+                        brush,
+                        progressLeft,
+                        progressTop);
             }
         }
 
@@ -843,6 +845,7 @@ namespace Sellezo.TelvaNix.Vissup
             Point dr = new Point(ClientRectangle.X + ClientRectangle.Width - 2,
                 ClientRectangle.Y + ClientRectangle.Height - 2);
 
+            if (_body != null) _body.Dispose();
             _body = new GraphicsPath();
             // Each edge is shortened by 1 px at both ends, so the path has cut corners instead of
             // sharp ones.
@@ -924,9 +927,11 @@ namespace Sellezo.TelvaNix.Vissup
             // closed chevron.
             Byte[] bt = new Byte[] { 0x00, 0x01, 0x01, 0x01, 0x01, 0x01 };
 
+            if (_scrollDownPath != null) _scrollDownPath.Dispose();
             _scrollDownPath = new GraphicsPath(p1, bt);
             _scrollDownPath.CloseFigure();
 
+            if (_scrollUpPath != null) _scrollUpPath.Dispose();
             _scrollUpPath = new GraphicsPath(p2, bt);
             _scrollUpPath.CloseFigure();
             #endregion

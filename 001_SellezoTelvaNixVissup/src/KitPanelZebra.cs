@@ -335,14 +335,14 @@ public partial class KitPanelZebra : KitPanel
 		Font			fontCommon = StringFont;
 		RectangleF		txtRect;
 
-		// With no rows neither the labels nor the layout are measured, so an empty panel draws no
-		// labels or divider line.
-		if (_rows.Count == 0)
-		{
-			return;
-		}
 		try
 		{
+			// With no rows neither the labels nor the layout are measured, so an empty panel draws no
+			// labels or divider line.
+			if (_rows.Count == 0)
+			{
+				return;
+			}
 			int				leftImageWidth = RowIconVisible ? imlRowIcons.ImageSize.Width : 0;
 
 			// Measure must run before any use of LabelsRect, ColumnsWidth, TopRowIndex or row
@@ -429,6 +429,8 @@ public partial class KitPanelZebra : KitPanel
 			// StringFont is disposed after each paint, so every read of StringFont must give a new
 			// font that this method owns.
 			if (fontCommon != null)		((IDisposable)fontCommon).Dispose();
+			brush.Dispose();
+			zebraBrush.Dispose();
 		}
 	}
 	//-------------------------------------------------------------
@@ -464,7 +466,8 @@ public partial class KitPanelZebra : KitPanel
 						// Иконка справа от строки.
 						x = rowRect.X + rowRect.Width;
 						imlRxIn.Draw(g, x, y, 2);
-						g.FillRectangle(new SolidBrush(Color.FromArgb(68, _zebraColor)), rowRect);
+						using (SolidBrush highlight = new SolidBrush(Color.FromArgb(68, _zebraColor)))
+							g.FillRectangle(highlight, rowRect);
 						// Подсветка фона
 					}
 					else

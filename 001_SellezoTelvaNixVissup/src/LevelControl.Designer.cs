@@ -162,7 +162,8 @@ namespace Sellezo.TelvaNix.Vissup
 
             x += 4;
             y -= textSize.Height * 1.2f;
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), x + 1, y + 1, textSize.Width - 2, textSize.Height - 2);
+            using (SolidBrush brush = new SolidBrush(this.BackColor))
+                e.Graphics.FillRectangle(brush, x + 1, y + 1, textSize.Width - 2, textSize.Height - 2);
             e.Graphics.DrawString(sb, this.Font, ColorShem.IndyTopText, x, y);
         }
 
@@ -184,7 +185,8 @@ namespace Sellezo.TelvaNix.Vissup
 
             x = x + rect.Width - textSize.Width * 1.2f;
             y -= textSize.Height * 1.2f;
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), x + 1, y + 1, textSize.Width - 2, textSize.Height - 2);
+            using (SolidBrush brush = new SolidBrush(this.BackColor))
+                e.Graphics.FillRectangle(brush, x + 1, y + 1, textSize.Width - 2, textSize.Height - 2);
             e.Graphics.DrawString(sb, this.Font, ColorShem.IndyTopText, x, y);
         }
 

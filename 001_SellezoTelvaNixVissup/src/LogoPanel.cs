@@ -278,7 +278,7 @@ namespace Sellezo.TelvaNix.Vissup
             SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
             InitializeComponent();
             _logo = Resources.toolkit_logo;
-            _timer = new Timer();
+            _timer = new Timer(components);
             _timer.Interval = _timerInterval;
             _timer.Tick += TimerCallback;
         }
@@ -497,14 +497,18 @@ namespace Sellezo.TelvaNix.Vissup
             imlAdcRot.Draw(g, _rcAdcLeft.Location, 0);
             // The background dial is drawn first, then a rotated copy of the needle image on top.
             // The copy is disposed right away because a new bitmap is made on every paint.
-            Image imgAdc = RotateImage(imlAdcRot.Images[1], AdcLeftAngle);
-            g.DrawImage(imgAdc, _rcAdcLeft.Location);
-            imgAdc.Dispose();
+            // The needle read from the image list is a copy as well.
+            using (Image needle = imlAdcRot.Images[1])
+            {
+                Image imgAdc = RotateImage(needle, AdcLeftAngle);
+                g.DrawImage(imgAdc, _rcAdcLeft.Location);
+                imgAdc.Dispose();
 
-            imlAdcRot.Draw(g, _rcAdcRight.Location, 0);
-            imgAdc = RotateImage(imlAdcRot.Images[1], AdcRightAngle);
-            g.DrawImage(imgAdc, _rcAdcRight.Location);
-            imgAdc.Dispose();
+                imlAdcRot.Draw(g, _rcAdcRight.Location, 0);
+                imgAdc = RotateImage(needle, AdcRightAngle);
+                g.DrawImage(imgAdc, _rcAdcRight.Location);
+                imgAdc.Dispose();
+            }
 
             imlDinp.Draw(g, _rcDinp.Location, DinpImgIndex);
             imlDout.Draw(g, _rcDout.Location, DoutImgIndex);

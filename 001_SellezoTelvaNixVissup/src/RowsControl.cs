@@ -130,8 +130,9 @@ namespace Sellezo.TelvaNix.Vissup {
 		#region Methods implementation
 		public void Measure(Graphics g, RectangleF rect, Font font, string[] labels, List<string[]> valueList) {
 			base.Measure(g, rect, font, valueList.Count);
-			// Adds 1 px of spacing between rows.
+			// Adds 1 px of spacing between rows; the page then holds rows of that height.
 			RowHeight += 1;
+			RowsPerPage = (int)(rect.Height / RowHeight);
 
 			_labelsRect.X = rect.X + rect.Width / 2;
 			_valuesRect.X = rect.X + rect.Width / 2 + _VAL_X_OFFSET;

@@ -59,9 +59,14 @@ namespace Sellezo.TelvaNix.Vissup {
 
 		public void PerformClick() {
 			// Calls base.OnClick directly, bypassing the override below, which would route back
-			// here. Click is raised only while the control can be selected.
-			if(CanSelect)
+			// here. Click is raised only while the control can be selected, after the button's
+			// DialogResult is handed to its form, as a Button does.
+			if(CanSelect) {
+				Form form = FindForm();
+				if (form != null)
+					form.DialogResult = DialogResult;
 				base.OnClick(EventArgs.Empty);
+			}
 		}
 
 		ButtonGoState _buttonState;
@@ -170,9 +175,8 @@ namespace Sellezo.TelvaNix.Vissup {
 		protected override void OnLostFocus(EventArgs e) {
 			base.OnLostFocus(e);
 
-			// The default flag is cleared only when focus has moved to the form itself.
-			if (FindForm().Focused)
-				NotifyDefault(false);
+			// Clears the default flag and repaints, so the focus rectangle goes with the focus.
+			NotifyDefault(false);
 
 			_buttonState = ButtonGoState.Normal;
 		}

@@ -201,7 +201,8 @@ namespace Sellezo.TelvaNix
                 if (BufferClearedBecauseOverflow != null)
                     BufferClearedBecauseOverflow(this, new EventArgs());
             }
-            n = _serialPort.Read(_rxBuffer, _rxBufferOccupancy, _serialPort.BytesToRead);
+            // Reads the count checked above, and no more than the buffer holds; the rest waits.
+            n = _serialPort.Read(_rxBuffer, _rxBufferOccupancy, Math.Min(n, BUFFER_SIZE - _rxBufferOccupancy));
             _rxBufferOccupancy += n;
             FrameSplitter(_rxBuffer, ref _rxBufferOccupancy);
         }

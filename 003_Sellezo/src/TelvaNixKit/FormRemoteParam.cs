@@ -412,8 +412,8 @@ namespace TelvaNixKit
         }
 
         /// <summary>
-        /// Expects at least one node, because row 0 reuses the designer controls and only rows 1
-        /// and up are created in code.
+        /// Row 0 reuses the designer controls and only rows 1 and up are created in code; with no
+        /// nodes there are no rows.
         /// </summary>
         public FormRemoteParam(SellezoPort sellezoPort, NodeListItem[] nodes)
         {
@@ -425,8 +425,11 @@ namespace TelvaNixKit
 
             // Row 0 wraps the designer-made controls, so it needs no layout. The other rows are
             // copied from it and shifted down.
-            _rows[0] = new RowControlsListItem(_nodes[0], this);
-            AppendRow(_nodes[0], _rows[0]);
+            if (_nodes.Length > 0)
+            {
+                _rows[0] = new RowControlsListItem(_nodes[0], this);
+                AppendRow(_nodes[0], _rows[0]);
+            }
             for(int i = 1; i < _nodes.Length; i++)
             {
                 _rows[i] = new RowControlsListItem(_nodes[i]);
@@ -562,6 +565,7 @@ namespace TelvaNixKit
 
             row.TbxIeee.BackColor = backColor;
             row.TbxIeee.ForeColor = foreColor;
+            row.TbxIeee.ReadOnly = !node.Attended;
             row.TbxIeee.Text = string.Empty;
             row.TbxIeee.KeyUp += new KeyEventHandler(TextBox_KeyUp);
 
@@ -653,6 +657,7 @@ namespace TelvaNixKit
             row.TbxIeee.MinimumSize = this.tbxIeeeAggr0.MinimumSize;
             row.TbxIeee.Name = "tbxIeee" + index;
             row.TbxIeee.PromptChar = this.tbxIeeeAggr0.PromptChar;
+            row.TbxIeee.ReadOnly = !node.Attended;
             row.TbxIeee.Size = this.tbxIeeeAggr0.Size;
             row.TbxIeee.Tag = index;
             row.TbxIeee.TextAlign = this.tbxIeeeAggr0.TextAlign;
@@ -1222,10 +1227,10 @@ namespace TelvaNixKit
 
             for(int rowIndex = 0; rowIndex < args.Nodes.Length; rowIndex++)
             {
-                if(args.Nodes[rowIndex].Attended)
+                // The data list was built from the check boxes when Set was pressed, while Attended
+                // is read live here. A row ticked after that point has a null entry and is skipped.
+                if(args.Nodes[rowIndex].Attended && args.AfDatas[rowIndex] != null)
                 {
-                    // The data list was built from the check boxes when Set was pressed, while
-                    // Attended is read live here. A row ticked after that point has a null entry.
                     byte[][] afDatas = args.AfDatas[rowIndex];
                     for(int colIndex = 0; colIndex < args.Clusters.Length; colIndex++)
                     {

@@ -5,12 +5,11 @@ namespace Sellezo.TelvaNix
     internal class InteractionUtilGetDevInfo : InteractionBase
     {
         public delegate TimtRxFrameDevInfo GoAsyncDelegate(SellezoPort sellezoPort);
-        public static ushort GetNetworkAddresOfLocalNode(SellezoPort sellezoPort, string errorText)
+        public static ushort GetNetworkAddresOfLocalNode(SellezoPort sellezoPort, out string errorText)
         {
             ushort na = TimtFrame.AnyNetworkAddress;
             InteractionUtilGetDevInfo interaction = new InteractionUtilGetDevInfo();
             TimtRxFrameDevInfo rx = interaction.Go(sellezoPort);
-            // The assignment only changes the local parameter, so the caller never sees this text.
             errorText = interaction.ErrorText;
             if (errorText.Length == 0)
             {

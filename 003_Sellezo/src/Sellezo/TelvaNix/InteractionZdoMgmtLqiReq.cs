@@ -37,8 +37,8 @@ namespace Sellezo.TelvaNix
             Interaction(sellezoPort, tx, fullTimeout);
             // Keeps requesting pages until the reply covers the whole table. For example, with 7
             // entries, a page at start 0 with 3 items leads to a request at 3, then one at 6, and
-            // it stops when 6 + 1 >= 7.
-            while (ErrorText.Length == 0 && _rx.NeighborTableEntries > (_rx.StartIndex + _rx.NeighborLqiListCount))
+            // it stops when 6 + 1 >= 7. A page with no items ends it too, as the start would not move.
+            while (ErrorText.Length == 0 && _rx.NeighborLqiListCount > 0 && _rx.NeighborTableEntries > (_rx.StartIndex + _rx.NeighborLqiListCount))
             {
                 // startIndex is a byte, so if the sum goes past 255 it wraps.
                 startIndex += _rx.NeighborLqiListCount;

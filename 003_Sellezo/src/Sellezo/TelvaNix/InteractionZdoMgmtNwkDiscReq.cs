@@ -38,8 +38,8 @@ namespace Sellezo.TelvaNix
 			if (ErrorText.Length == 0)
 			{ // Request next network records group.
 				// E.g. 7 networks in pages of 3 gives requests at 0, 3, 6. An error on a later
-				// page stops paging but keeps earlier pages.
-				while (ErrorText.Length == 0 && _rx.NetworkCount > _rx.StartIndex + _rx.NetworkListCount)
+				// page stops paging but keeps earlier pages, and so does a page with no records.
+				while (ErrorText.Length == 0 && _rx.NetworkListCount > 0 && _rx.NetworkCount > _rx.StartIndex + _rx.NetworkListCount)
 				{
 					// startIndex is a byte and wraps past 255.
 					startIndex += _rx.NetworkListCount;

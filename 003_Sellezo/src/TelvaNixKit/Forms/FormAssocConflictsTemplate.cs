@@ -160,7 +160,7 @@ namespace TelvaNixKit.Forms
 				_lblResult.BackColor = Color.Transparent;
 				_lblResult.ForeColor = Color.Silver;
 				_lblResult.Location = new Point(411, 44 + rowHeight * index);
-				_lblResult.Name = "lblResult0";
+				_lblResult.Name = "lblResult" + index;
 				_lblResult.Padding = new Padding(0, 0, 0, 3);
 				_lblResult.Size = new Size(50, 18);
 				_lblResult.TabIndex = 46;
@@ -175,10 +175,12 @@ namespace TelvaNixKit.Forms
 			}
 		}
 
+		// Row index 4 is the first slot after the four designer rows 0–3.
+		private int _nextRowIndex = 4;
+
 		private void AppendRow(UInt16 na, int iconIndex)
 		{
-			// Row index 4 is the first slot after the four designer rows 0–3.
-			var newRowCtrls = new RowControls(this, na, 4, lblIeeeHeader.Height + 5, imlRowIcons, true);
+			var newRowCtrls = new RowControls(this, na, _nextRowIndex++, lblIeeeHeader.Height + 5, imlRowIcons, true);
 			// The constructor only wires the designer check boxes, so each appended row has to be
 			// wired here.
 			newRowCtrls._chkUsed.CheckStateChanged += Row_CheckedChanged;

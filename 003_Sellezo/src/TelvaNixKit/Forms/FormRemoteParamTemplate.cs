@@ -134,7 +134,7 @@ namespace TelvaNixKit.Forms {
 				this._lblResult.BackColor = Color.Transparent;
 				this._lblResult.ForeColor = Color.Silver;
 				this._lblResult.Location = new System.Drawing.Point(411, 44 + rowHeight * index);
-				this._lblResult.Name = "lblResult0";
+				this._lblResult.Name = "lblResult" + index;
 				this._lblResult.Padding = new Padding(0, 0, 0, 3);
 				this._lblResult.Size = new Size(50, 18);
 				this._lblResult.TabIndex = 46;
@@ -169,7 +169,7 @@ namespace TelvaNixKit.Forms {
 		//
 		/// <summary>Művelet indítása.</summary>
 		private void btnGet_Click(object sender, EventArgs e) {
-            // Adds a row with a fixed network address at a fixed index; iconIndex is passed but
+            // Adds a row with a fixed network address below the last one; iconIndex is passed but
             // not used.
             AppendRow(38125, 1);
         }
@@ -218,10 +218,12 @@ namespace TelvaNixKit.Forms {
 		} // Row_CheckedChanged
 
 		/// <summary>Új sor hozzáadása.</summary>
+		// Index 4 comes after the designer rows 0 to 3; each new row takes the next one.
+		private int _nextRowIndex = 4;
+
 		private void AppendRow(ushort na, int iconIndex) {
-			// Index 4 comes after the designer rows 0 to 3. The row height is the header label's
-			// height plus a 5 pixel gap.
-			RowControls contRow = new RowControls(this, na, 4, lblIeeeHeader.Height + 5, imlRowIcons, true);
+			// The row height is the header label's height plus a 5 pixel gap.
+			RowControls contRow = new RowControls(this, na, _nextRowIndex++, lblIeeeHeader.Height + 5, imlRowIcons, true);
 			// The handler is attached after construction, so setting Checked to true in the
 			// constructor does not raise it, and the new fields keep their default colours.
 			contRow._chkUsed.CheckStateChanged += Row_CheckedChanged;
