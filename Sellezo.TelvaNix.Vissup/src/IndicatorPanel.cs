@@ -10,7 +10,7 @@ namespace Sellezo.TelvaNix.Vissup
 	{
 		private const int MARGIN = 10;
 
-		private static class ColorShem
+		private static class ColorScheme
 		{
 			internal static Color HeaderCurve = Color.FromArgb (0xff, 0x60, 0x5b, 0x54) ;
 			internal static Color HeaderNormalText = Color.FromArgb (0xff, 0x68, 0x65, 0x60) ;
@@ -30,7 +30,7 @@ namespace Sellezo.TelvaNix.Vissup
 
 		string _header = "C O N T O S O";
 		string _error = String.Empty;
-		IndicatorPanelCash _cash = new IndicatorPanelCash ();
+		IndicatorPanelCache _cache = new IndicatorPanelCache ();
 
 		public IndicatorPanel ()
 		{
@@ -45,13 +45,13 @@ namespace Sellezo.TelvaNix.Vissup
 			// these are null before it.
 			ResizeElements ();
 
-			Resize += LevelControl_Resize;
-			DoubleClick += LevelControl_DoubleClick;
+			Resize += IndicatorPanel_Resize;
+			DoubleClick += IndicatorPanel_DoubleClick;
 
 			tsmiClearView.Click += tsmiClearView_Click;
 
-			_cash.IeeeAddressChanged += ShowWarning;
-			_cash.CounterOverOverload += ShowWarning;
+			_cache.IeeeAddressChanged += ShowWarning;
+			_cache.CounterOverflow += ShowWarning;
 		}  //IndicatorPanel
 
 		[Description("Текст сообщения об ошибке."), Browsable(true), Category("LevelPanel")]
@@ -90,7 +90,7 @@ namespace Sellezo.TelvaNix.Vissup
 					o.Text = "-";
 			}
 
-			_cash.Clear ();
+			_cache.Clear ();
 			ErrorText = String.Empty;
 
 			levelLqi.Clear ();
@@ -99,8 +99,8 @@ namespace Sellezo.TelvaNix.Vissup
 
 		public void Update (ulong ie, ushort na,byte lqi, int rssi, byte amask, ushort adc0, ushort adc1, ushort adc2, ushort adc3)
 		{
-			_cash.Update (ie, na, lqi, rssi);
-			RedrawTextLabels (_cash);
+			_cache.Update (ie, na, lqi, rssi);
+			RedrawTextLabels (_cache);
 
 			levelLqi.Value = lqi;
 			levelRssi.Value = rssi;
@@ -159,15 +159,15 @@ namespace Sellezo.TelvaNix.Vissup
 
 		#region Private Events
 
-		private void LevelControl_DoubleClick (object sender, EventArgs e)
+		private void IndicatorPanel_DoubleClick (object sender, EventArgs e)
 		{
 			Clear ();
-		}  //LevelControl_DoubleClick
+		}  //IndicatorPanel_DoubleClick
 
-		private void LevelControl_Resize (object sender, EventArgs e)
+		private void IndicatorPanel_Resize (object sender, EventArgs e)
 		{
 			ResizeElements ();
-		}  //LevelControl_Resize
+		}  //IndicatorPanel_Resize
 
 		private void tsmiClearView_Click (object sender, EventArgs e)
 		{
@@ -192,7 +192,7 @@ namespace Sellezo.TelvaNix.Vissup
 				new PointF (x1 + 5 + 5 + 5, rect.Y + rect.Height / 2F),
 				new PointF (rect.X + rect.Width, rect.Y + rect.Height / 2F)
 			};
-			using (Pen pen = new Pen (ColorShem.HeaderCurve, 1.2F))
+			using (Pen pen = new Pen (ColorScheme.HeaderCurve, 1.2F))
 				e.Graphics.DrawLines (pen, pts);
 
 			using (Font f = HeaderFont) 
@@ -203,14 +203,14 @@ namespace Sellezo.TelvaNix.Vissup
 				// the middle line.
 				float x = pts[4].X + 3 + 7;
 				float y = pts[4].Y + 2;
-				using (SolidBrush brush = new SolidBrush (ColorShem.HeaderNormalText))
+				using (SolidBrush brush = new SolidBrush (ColorScheme.HeaderNormalText))
 					e.Graphics.DrawString (s, f, brush, x, y);
 			}
 		} //DrawHeader
 
 		private void DrawError (string s, Rectangle rect, PaintEventArgs e)
 		{
-			using (SolidBrush brush = new SolidBrush (ColorShem.HeaderErrorGrad1))
+			using (SolidBrush brush = new SolidBrush (ColorScheme.HeaderErrorGrad1))
 				e.Graphics.FillRectangle (brush, rect);
 
 			using (Font f = HeaderFont)
@@ -218,7 +218,7 @@ namespace Sellezo.TelvaNix.Vissup
 				SizeF size = e.Graphics.MeasureString (s, f);
 				float x = rect.X + (rect.Width - size.Width) / 2;
 
-				using (SolidBrush brush = new SolidBrush (ColorShem.HeaderErrorText))
+				using (SolidBrush brush = new SolidBrush (ColorScheme.HeaderErrorText))
 					e.Graphics.DrawString (s, f, brush, x, rect.Y);
 			}
 		} //DrawError
@@ -226,16 +226,16 @@ namespace Sellezo.TelvaNix.Vissup
 
 		#region Redraw elements
 
-		void RedrawTextLabels (IndicatorPanelCash cash)
+		void RedrawTextLabels (IndicatorPanelCache cache)
 		{
-			lblIeee.Text = cash.IeeeAddress.ToString ("X16");
-			lblNetAddr.Text = cash.NetAddress.ToString ("X4");
+			lblIeee.Text = cache.IeeeAddress.ToString ("X16");
+			lblNetAddr.Text = cache.NetAddress.ToString ("X4");
 			lblLastTime.Text = DateTime.Now.ToString ("HH:mm:ss.fff");
-			lblLqi.Text = cash.Lqi.ToString ();
-			lblRssi.Text = cash.Rssi.ToString ();
-			lblCounter.Text = cash.Count.ToString ();
-			lblAvrgLqi.Text = cash.AvrgLqi.ToString ();
-			lblAvrgRssi.Text = cash.AvrgRssi.ToString ();
+			lblLqi.Text = cache.Lqi.ToString ();
+			lblRssi.Text = cache.Rssi.ToString ();
+			lblCounter.Text = cache.Count.ToString ();
+			lblAvrgLqi.Text = cache.AvrgLqi.ToString ();
+			lblAvrgRssi.Text = cache.AvrgRssi.ToString ();
 		}  //RedrawTextLabels
 
 		void ResizeElements ()
@@ -251,15 +251,15 @@ namespace Sellezo.TelvaNix.Vissup
 			}
 
 			int x0 = MARGIN, y0;
-			int width, heigth;
+			int width, height;
 
 			// HEADER
 			width = ClientRectangle.Width - MARGIN * 2 - 1;
 			// The header is 1.2 times the measured text height and sits MARGIN pixels above the
 			// bottom edge.
-			heigth = (int)(headerSize.Height * 1.2F);
-			y0 = ClientRectangle.Y + ClientRectangle.Height - (MARGIN + heigth);
-			_headerRect = new Rectangle (x0, y0, width, heigth); // высота шапки
+			height = (int)(headerSize.Height * 1.2F);
+			y0 = ClientRectangle.Y + ClientRectangle.Height - (MARGIN + height);
+			_headerRect = new Rectangle (x0, y0, width, height); // высота шапки
 
 
 			// level controls
@@ -280,8 +280,8 @@ namespace Sellezo.TelvaNix.Vissup
 		/// </summary>
 		void ShowWarning ()
 		{
-			lblHdrIeee.ForeColor = ColorShem.HeaderErrorGrad1;
-			lblIeee.ForeColor = ColorShem.HeaderErrorGrad1;
+			lblHdrIeee.ForeColor = ColorScheme.HeaderErrorGrad1;
+			lblIeee.ForeColor = ColorScheme.HeaderErrorGrad1;
 		} //ShowWarning
 
 		#endregion

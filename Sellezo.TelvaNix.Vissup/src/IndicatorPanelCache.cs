@@ -4,10 +4,10 @@ namespace Sellezo.TelvaNix.Vissup
 {
     internal delegate void StatisticsClearedEventHandler();
 
-    internal class IndicatorPanelCash
+    internal class IndicatorPanelCache
     {
         public event StatisticsClearedEventHandler IeeeAddressChanged;
-        public event StatisticsClearedEventHandler CounterOverOverload;
+        public event StatisticsClearedEventHandler CounterOverflow;
 
         private ulong _ie;
         private UInt16 _na;
@@ -67,8 +67,8 @@ namespace Sellezo.TelvaNix.Vissup
             if (this._sumLqi > UInt32.MaxValue - 255 
                 || this._sumRssi < Int32.MinValue + 255)
             {
-                if (this.CounterOverOverload != null)
-                    this.CounterOverOverload.Invoke();
+                if (this.CounterOverflow != null)
+                    this.CounterOverflow.Invoke();
 
                 this.Reset(ie, na);
             }

@@ -46,7 +46,7 @@ namespace Sellezo.TelvaNix.Vissup
         private Rectangle _scrollUpRect = new Rectangle();
         private Rectangle _scrollDownRect = new Rectangle();
         protected Rectangle _rowsRect;
-        private Point _waitScreenLoation = new Point();
+        private Point _waitScreenLocation = new Point();
         private Rectangle _btnRefreshRect;
         private GraphicsPath _scrollDownPath;
         private GraphicsPath _scrollUpPath;
@@ -60,7 +60,7 @@ namespace Sellezo.TelvaNix.Vissup
         private Color _headerForeColor = Color.FromArgb(255, 225, 225, 225);
         private Color _scrollColor = Color.FromArgb(255, 103, 103, 103);
         private string _header = "Header Text";
-        private bool _supressDraw = false;
+        private bool _suppressDraw = false;
         private bool _rfbnVisible = false;
         private bool _rfbnEnabled = false;
         private ViewModes _viewMode = ViewModes.Values;
@@ -341,7 +341,7 @@ namespace Sellezo.TelvaNix.Vissup
         /// </summary>
         public void ResumeDraw()
         {
-            _supressDraw = false;
+            _suppressDraw = false;
             Invalidate();
         }
 
@@ -361,9 +361,9 @@ namespace Sellezo.TelvaNix.Vissup
         /// Only sets the flag; no repaint happens until ResumeDraw or until Windows itself requests
         /// WM_PAINT.
         /// </summary>
-        public void SupressDraw()
+        public void SuppressDraw()
         {
-            _supressDraw = true;
+            _suppressDraw = true;
         }
 
         protected override void OnGotFocus(EventArgs e)
@@ -593,11 +593,11 @@ namespace Sellezo.TelvaNix.Vissup
 
         /// <summary>
         /// Hides Control.Invalidate so every repaint request from this class is dropped while
-        /// SupressDraw is in effect; calls made through a Control reference bypass this check.
+        /// SuppressDraw is in effect; calls made through a Control reference bypass this check.
         /// </summary>
         public new void Invalidate()
         {
-            if (!_supressDraw)
+            if (!_suppressDraw)
             {
                 base.Invalidate();
             }
@@ -609,7 +609,7 @@ namespace Sellezo.TelvaNix.Vissup
         /// </summary>
         public new void Invalidate(Rectangle rc)
         {
-            if (!_supressDraw)
+            if (!_suppressDraw)
             {
                 base.Invalidate(rc);
             }
@@ -779,13 +779,13 @@ namespace Sellezo.TelvaNix.Vissup
                 g.FillRectangle(topBrush, backRect);
             }
             
-            imlWaitScreen.Draw(g, _waitScreenLoation, _waitScreenIndex);
+            imlWaitScreen.Draw(g, _waitScreenLocation, _waitScreenIndex);
             if (progressState != null && progressState.Length > 0)
             {
                 SizeF progressSize = g.MeasureString(progressState, Font);
                 float progressLeft = (float)rect.X + ((float)rect.Width - progressSize.Width)/2;
                 // The text sits directly above the animation image, horizontally centred in rect.
-                float progressTop = (float)_waitScreenLoation.Y - progressSize.Height;
+                float progressTop = (float)_waitScreenLocation.Y - progressSize.Height;
 
                 using (SolidBrush brush = new SolidBrush(_headerForeColor))
                     g.DrawString(progressState, Font,
@@ -937,9 +937,9 @@ namespace Sellezo.TelvaNix.Vissup
             #endregion
 
             // The animation is centred horizontally and aligned to the bottom of the rows area.
-            _waitScreenLoation.X = this._rowsRect.X
+            _waitScreenLocation.X = this._rowsRect.X
                     + (_rowsRect.Width - imlWaitScreen.ImageSize.Width) / 2;
-            _waitScreenLoation.Y = _rowsRect.Y + _rowsRect.Height
+            _waitScreenLocation.Y = _rowsRect.Y + _rowsRect.Height
                 - imlWaitScreen.ImageSize.Height;
         }
 
@@ -947,9 +947,9 @@ namespace Sellezo.TelvaNix.Vissup
         {
             // Splits on ';' only; empty fields are kept, so "a;;b" gives three elements and an
             // empty string gives one empty element.
-            char[] chrSplis = new char[] { ';' };
+            char[] chrSplits = new char[] { ';' };
 
-            String[] splits = s.Split(chrSplis);
+            String[] splits = s.Split(chrSplits);
 
             return splits;
         }

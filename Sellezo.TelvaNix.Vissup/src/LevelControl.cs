@@ -104,7 +104,7 @@ namespace Sellezo.TelvaNix.Vissup
                 using (System.Drawing.Drawing2D.LinearGradientBrush levelBrush = new System.Drawing.Drawing2D.LinearGradientBrush(this._levelRect, this.BackColor, Color.FromArgb(_MAX_RANGE, 26, 26, 26), 270f))
                     e.Graphics.FillRectangle(levelBrush, _levelRect);
             }
-            using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(this._levelRect, ColorShem.IndyTinyBorder, Color.FromArgb(_MAX_RANGE, 26, 26, 26), 90f))
+            using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(this._levelRect, ColorScheme.IndyTinyBorder, Color.FromArgb(_MAX_RANGE, 26, 26, 26), 90f))
             using (Pen pen = new Pen(brush, 2f))
             {
                 int x, y1, y2;
@@ -126,7 +126,7 @@ namespace Sellezo.TelvaNix.Vissup
         {
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             DrawLevel(_levelRect, _value, e);
-            DrawPickLevel(_levelRect, _peakValue, e);
+            DrawPeakLevel(_levelRect, _peakValue, e);
         }
 
         #region Event Handle Section
@@ -144,9 +144,9 @@ namespace Sellezo.TelvaNix.Vissup
         #endregion
 
         #region Local Section
-        private void DrawPickLevel(Rectangle rect, int val, PaintEventArgs e)
+        private void DrawPeakLevel(Rectangle rect, int val, PaintEventArgs e)
         {
-            string sb = GetFormatedValueText(val);
+            string sb = GetFormattedValueText(val);
             SizeF textSize = e.Graphics.MeasureString(sb, this.Font);
 
             float x = rect.X;
@@ -157,19 +157,19 @@ namespace Sellezo.TelvaNix.Vissup
             h = CalculateHeight(rect, val);
 
             y -= h;
-            using (Pen pen = new Pen(ColorShem.IndyPickLevel, 1.5f))
+            using (Pen pen = new Pen(ColorScheme.IndyPeakLevel, 1.5f))
                 e.Graphics.DrawLine(pen, x, y, xr, y);
 
             x += 4;
             y -= textSize.Height * 1.2f;
             using (SolidBrush brush = new SolidBrush(this.BackColor))
                 e.Graphics.FillRectangle(brush, x + 1, y + 1, textSize.Width - 2, textSize.Height - 2);
-            e.Graphics.DrawString(sb, this.Font, ColorShem.IndyTopText, x, y);
+            e.Graphics.DrawString(sb, this.Font, ColorScheme.IndyTopText, x, y);
         }
 
         private void DrawLevel(Rectangle rect, int val, PaintEventArgs e)
         {
-            string sb = GetFormatedValueText(val);
+            string sb = GetFormattedValueText(val);
             SizeF textSize = e.Graphics.MeasureString(sb, this.Font);
 
             float x = rect.X + 1;
@@ -180,14 +180,14 @@ namespace Sellezo.TelvaNix.Vissup
             h = CalculateHeight(rect, val);
 
             y -= h;
-            using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(rect, ColorShem.IndyGradient1, ColorShem.IndyGradient2, 90f))
+            using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(rect, ColorScheme.IndyGradient1, ColorScheme.IndyGradient2, 90f))
                 e.Graphics.FillRectangle(brush, x, y, w, h);
 
             x = x + rect.Width - textSize.Width * 1.2f;
             y -= textSize.Height * 1.2f;
             using (SolidBrush brush = new SolidBrush(this.BackColor))
                 e.Graphics.FillRectangle(brush, x + 1, y + 1, textSize.Width - 2, textSize.Height - 2);
-            e.Graphics.DrawString(sb, this.Font, ColorShem.IndyTopText, x, y);
+            e.Graphics.DrawString(sb, this.Font, ColorScheme.IndyTopText, x, y);
         }
 
         private void DrawHeader(string s, Rectangle rect, PaintEventArgs e)
@@ -197,29 +197,29 @@ namespace Sellezo.TelvaNix.Vissup
             float x = rect.X + 1;
             float y = rect.Y + rect.Height + 1;
             RectangleF labelBounds = new RectangleF(x, y, w, h);
-            using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(labelBounds, ColorShem.LabelGradient1, ColorShem.LabelGradient2, 90f))
+            using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(labelBounds, ColorScheme.LabelGradient1, ColorScheme.LabelGradient2, 90f))
                 e.Graphics.FillRectangle(brush, x, y, w, h);
-            e.Graphics.DrawRectangle(ColorShem.LabelBorder, x, y, w, h);
+            e.Graphics.DrawRectangle(ColorScheme.LabelBorder, x, y, w, h);
 
-            //draw fisrt char
-            e.Graphics.DrawString("P", this.Font, ColorShem.LabelTextShadow, x + 1, y + 1);
-            e.Graphics.DrawString("P", this.Font, ColorShem.LabelText, x, y);
+            //draw first char
+            e.Graphics.DrawString("P", this.Font, ColorScheme.LabelTextShadow, x + 1, y + 1);
+            e.Graphics.DrawString("P", this.Font, ColorScheme.LabelText, x, y);
 
             {
                 SizeF textSize = e.Graphics.MeasureString(s, this.Font);
                 x = rect.X + (rect.Width - textSize.Width) / 2;
-                e.Graphics.DrawString(s, this.Font, ColorShem.LabelTextShadow, x + 1, y + 1);
-                e.Graphics.DrawString(s, this.Font, ColorShem.LabelText, x, y);
+                e.Graphics.DrawString(s, this.Font, ColorScheme.LabelTextShadow, x + 1, y + 1);
+                e.Graphics.DrawString(s, this.Font, ColorScheme.LabelText, x, y);
             }
             {
                 SizeF textSize = e.Graphics.MeasureString("L", this.Font);
                 x = rect.X + rect.Width - textSize.Width * 1.2f;
-                e.Graphics.DrawString("L", this.Font, ColorShem.LabelTextShadow, x + 1, y + 1);
-                e.Graphics.DrawString("L", this.Font, ColorShem.LabelText, x, y);
+                e.Graphics.DrawString("L", this.Font, ColorScheme.LabelTextShadow, x + 1, y + 1);
+                e.Graphics.DrawString("L", this.Font, ColorScheme.LabelText, x, y);
             }
         }
 
-        private string GetFormatedValueText(int val)
+        private string GetFormattedValueText(int val)
         {
             string sb = string.Format(CultureInfo.InvariantCulture, "{0}", val);
 
@@ -303,12 +303,12 @@ namespace Sellezo.TelvaNix.Vissup
             this.ResumeLayout(false);
         }
 
-        private static class ColorShem
+        private static class ColorScheme
         {
             internal static Color IndyGradient1 = Color.Navy;
             internal static Color IndyGradient2 = Color.CornflowerBlue;
             internal static Color IndyTinyBorder = Color.FromArgb(0xff, 0xae, 0xae, 0xae);
-            internal static Color IndyPickLevel = Color.FromArgb(0xff, 0xcc, 0x68, 0x24);
+            internal static Color IndyPeakLevel = Color.FromArgb(0xff, 0xcc, 0x68, 0x24);
 
             internal static Brush IndyWideBorder = Brushes.LightSlateGray;
             internal static Brush IndyTopText = new SolidBrush(Color.FromArgb(0xff, 0xe0, 0xe0, 0xe0));

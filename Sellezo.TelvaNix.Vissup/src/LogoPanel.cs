@@ -35,7 +35,7 @@ namespace Sellezo.TelvaNix.Vissup
         private Rectangle _rcVTpr = new Rectangle();
         private Point _ptLogo = new Point();
         private PointF _ptIe = new Point();
-        private Color _litghTextColor = Color.FromArgb(255, 229, 229, 229);
+        private Color _lightTextColor = Color.FromArgb(255, 229, 229, 229);
         private Color _grayTextColor = Color.FromArgb(255, 143, 143, 143);
         private System.ComponentModel.IContainer components;
         private Timer _timer;
@@ -347,7 +347,7 @@ namespace Sellezo.TelvaNix.Vissup
                     float x = _ptLogo.X + 110;
                     float y = _ptLogo.Y + (_logo.Height - sf.Height)/2;
 
-                    using (Brush textBrush = new SolidBrush(_litghTextColor))
+                    using (Brush textBrush = new SolidBrush(_lightTextColor))
                     {
                         e.Graphics.DrawString(_LOGO_TEXT, font, textBrush, x, y);
                     }
@@ -435,7 +435,7 @@ namespace Sellezo.TelvaNix.Vissup
 
             using (Font font = AddressFont)
             {
-                using (SolidBrush textBrush = new SolidBrush(_litghTextColor))
+                using (SolidBrush textBrush = new SolidBrush(_lightTextColor))
                 {
                     string text = string.Format("{0:X16}", _ie);
                     g.DrawString(text, font, textBrush, _ptIeAnimation, sf);
@@ -459,7 +459,7 @@ namespace Sellezo.TelvaNix.Vissup
                 float x = _ptLogo.X;
                 float y = _ptLogo.Y;
 
-                using (SolidBrush textBrush = new SolidBrush(_litghTextColor))
+                using (SolidBrush textBrush = new SolidBrush(_lightTextColor))
                 {
                     // Far alignment makes _ptIe the right edge of the text, so the address stays
                     // flush with the panel's right padding.

@@ -6,7 +6,7 @@ namespace Sellezo.TelvaNix.Vissup
     /// <summary>
     /// Text box with only number to enter.
     /// </summary>
-    public class NumbericTextBox : TextBox
+    public class NumericTextBox : TextBox
     {
         private bool _keyIsValid;
         private System.ComponentModel.IContainer components;
@@ -14,7 +14,7 @@ namespace Sellezo.TelvaNix.Vissup
         /// <summary>
         /// Constructor
         /// </summary>
-        public NumbericTextBox()
+        public NumericTextBox()
         {
             InitializeComponent();
         }

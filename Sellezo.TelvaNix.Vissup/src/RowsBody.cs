@@ -85,10 +85,9 @@ namespace Sellezo.TelvaNix.Vissup {
 			return GetBroadest(g, font, arr, 0, arr.Length);
 		}
 
-		protected static float GetBroadest(Graphics g, Font font, string[] arr, int first, int length) {
+		protected static float GetBroadest(Graphics g, Font font, string[] arr, int first, int end) {
 			float width = 0;
-			// Here "length" is the exclusive end index into arr.
-			for (int i = first; i < length; i++) {
+			for (int i = first; i < end; i++) {
 				SizeF size = g.MeasureString(arr[i], font);
 				if (width < size.Width)
 					width = size.Width + 1.0f;

@@ -199,7 +199,7 @@ namespace Sellezo.TelvaNix.Vissup {
 		}
 
 		protected override void OnPaint(PaintEventArgs e) {
-			DrawImage(e.Graphics);
+			DrawCaption(e.Graphics);
 			DrawFocus(e.Graphics);
 
 			base.OnPaint(e);
@@ -240,7 +240,7 @@ namespace Sellezo.TelvaNix.Vissup {
 			get { return new Size(64, 32); }
 		}
 
-		private void DrawImage(Graphics g) {
+		private void DrawCaption(Graphics g) {
 			Point p = new Point(0, 0);
 		
 			// The caption is drawn from the top-left corner, not centred.

@@ -868,7 +868,7 @@ namespace TelvaNixKit
                 }
                 // Drawing is suspended so the rows and the switch from quick help appear in one
                 // repaint.
-                this.kplNetDiscovery.SupressDraw();
+                this.kplNetDiscovery.SuppressDraw();
                 this.kplNetDiscovery.AppendRowRange(list);
                 this.kplNetDiscovery.ViewMode = KitPanel.ViewModes.Values;
                 this.kplNetDiscovery.ResumeDraw();
@@ -930,7 +930,7 @@ namespace TelvaNixKit
                     list.Add(ConvertToRow(netMap[i]));
                 }
 
-                this.kplNetMap.SupressDraw();
+                this.kplNetMap.SuppressDraw();
                 this.kplNetMap.AppendRowRange(list);
                 this.kplNetMap.SwitchToValues();
                 this.kplNetMap.ResumeDraw();
@@ -1330,7 +1330,7 @@ namespace TelvaNixKit
         
         private void RefreshLocalNodePanel(string[] labels, List<string[]> rows)
         {
-            this.kplLocalProps.SupressDraw();
+            this.kplLocalProps.SuppressDraw();
             kplLocalProps.ClearValues();
             kplLocalProps.AppendRowRange(rows);
             kplLocalProps.Labels = labels; // labels should be set after rows
@@ -1395,7 +1395,7 @@ namespace TelvaNixKit
             {
                 this._ioSampleColumnsViewMode = mode;
                 int index = kplIoSamples.SelectedRowIndex;
-                this.kplIoSamples.SupressDraw();
+                this.kplIoSamples.SuppressDraw();
                     // Labels are set after clearing and before the new rows are appended.
                     kplIoSamples.ClearValues();
                     kplIoSamples.Labels = this._ioSamplesRowLabels[(int)this._ioSampleColumnsViewMode];

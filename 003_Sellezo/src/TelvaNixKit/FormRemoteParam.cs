@@ -54,7 +54,7 @@ namespace TelvaNixKit
             SellezoClusterIds.TemperatureAdjustSet
         };
         private Label lblPollRateHeader;
-        private NumbericTextBox tbxPollRate0;
+        private NumericTextBox tbxPollRate0;
         private Label label1;
         private CheckBox chkUsed0;
         private Label lblNetAddr0;
@@ -63,8 +63,8 @@ namespace TelvaNixKit
         private Label lblNaHeader;
         private IeeeTextBox tbxIeeeAggr0;
         private Label lblTmprAdjustHeader;
-        private NumbericTextBox tbxTmprAdjust0;
-        private NumbericTextBox tbxSampling0;
+        private NumericTextBox tbxTmprAdjust0;
+        private NumericTextBox tbxSampling0;
         private Label lblIeeeHeader;
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace TelvaNixKit
             this.lblStatus = new System.Windows.Forms.ToolStripStatusLabel();
             this.imlRowIcons = new System.Windows.Forms.ImageList(this.components);
             this.lblPollRateHeader = new System.Windows.Forms.Label();
-            this.tbxPollRate0 = new Sellezo.TelvaNix.Vissup.NumbericTextBox();
+            this.tbxPollRate0 = new Sellezo.TelvaNix.Vissup.NumericTextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.chkUsed0 = new System.Windows.Forms.CheckBox();
             this.lblNetAddr0 = new System.Windows.Forms.Label();
@@ -110,8 +110,8 @@ namespace TelvaNixKit
             this.lblNaHeader = new System.Windows.Forms.Label();
             this.tbxIeeeAggr0 = new Sellezo.TelvaNix.Vissup.IeeeTextBox();
             this.lblTmprAdjustHeader = new System.Windows.Forms.Label();
-            this.tbxTmprAdjust0 = new Sellezo.TelvaNix.Vissup.NumbericTextBox();
-            this.tbxSampling0 = new Sellezo.TelvaNix.Vissup.NumbericTextBox();
+            this.tbxTmprAdjust0 = new Sellezo.TelvaNix.Vissup.NumericTextBox();
+            this.tbxSampling0 = new Sellezo.TelvaNix.Vissup.NumericTextBox();
             this.lblIeeeHeader = new System.Windows.Forms.Label();
             this.stsBar.SuspendLayout();
             this.SuspendLayout();
@@ -1396,9 +1396,9 @@ namespace TelvaNixKit
             public Label LblResult { get; private set; }
             public IeeeTextBox TbxIeee { get; private set; }
             public TextBoxBase[] TextBoxes { get; private set; }
-            public NumbericTextBox TbxSamplePeriod { get; private set; }
-            public NumbericTextBox TbxPollRate { get; private set; }
-            public NumbericTextBox TbxTmprAdjust { get; private set; }
+            public NumericTextBox TbxSamplePeriod { get; private set; }
+            public NumericTextBox TbxPollRate { get; private set; }
+            public NumericTextBox TbxTmprAdjust { get; private set; }
             /// <summary>
             /// Row 0: wraps the controls already made by InitializeComponent.
             /// </summary>
@@ -1430,9 +1430,9 @@ namespace TelvaNixKit
                 LblNetAddr = new Label();
                 LblResult = new Label();
                 TbxIeee = new IeeeTextBox();
-                TbxSamplePeriod = new NumbericTextBox();
-                TbxPollRate = new NumbericTextBox();
-                TbxTmprAdjust = new NumbericTextBox();
+                TbxSamplePeriod = new NumericTextBox();
+                TbxPollRate = new NumericTextBox();
+                TbxTmprAdjust = new NumericTextBox();
                 TextBoxes = new TextBoxBase[]
                 {
                     TbxIeee,
