@@ -30,9 +30,7 @@ namespace Sellezo.TelvaNix.Vissup
         {
             get
             {
-                Font res = new Font(this.Font.FontFamily, this.Font.Size * 1.3f, FontStyle.Bold);
-
-                return res;
+                return new Font(this.Font.FontFamily, this.Font.Size * 1.3f, FontStyle.Bold);
             }
         }
 
@@ -203,8 +201,8 @@ namespace Sellezo.TelvaNix.Vissup
 
             // The footer text starts 5 pixels right of the notch's last corner, just below the
             // middle line.
-            x = (float)pointfs[4].X + 5f;
-            y = (float)pointfs[4].Y + 2;
+            x = pointfs[4].X + 5f;
+            y = pointfs[4].Y + 2;
 
             using (SolidBrush brush = new SolidBrush(penColor))
                 e.Graphics.DrawString("N O R T E X", this.Font, brush, x, y);

@@ -37,8 +37,7 @@ namespace Sellezo.TelvaNix.Vissup
             get
             {
                 // Title font will be 1.3 times larger than the form.
-                Font fnt = new Font(Font.FontFamily, Font.Size * 1.3f, FontStyle.Bold);
-                return fnt;
+                return new Font(Font.FontFamily, Font.Size * 1.3f, FontStyle.Bold);
             }
         }
 

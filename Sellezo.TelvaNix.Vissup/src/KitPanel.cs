@@ -783,9 +783,9 @@ namespace Sellezo.TelvaNix.Vissup
             if (progressState != null && progressState.Length > 0)
             {
                 SizeF progressSize = g.MeasureString(progressState, Font);
-                float progressLeft = (float)rect.X + ((float)rect.Width - progressSize.Width)/2;
+                float progressLeft = rect.X + (rect.Width - progressSize.Width)/2;
                 // The text sits directly above the animation image, horizontally centred in rect.
-                float progressTop = (float)_waitScreenLocation.Y - progressSize.Height;
+                float progressTop = _waitScreenLocation.Y - progressSize.Height;
 
                 using (SolidBrush brush = new SolidBrush(_headerForeColor))
                     g.DrawString(progressState, Font,
@@ -949,9 +949,7 @@ namespace Sellezo.TelvaNix.Vissup
             // empty string gives one empty element.
             char[] chrSplits = new char[] { ';' };
 
-            String[] splits = s.Split(chrSplits);
-
-            return splits;
+            return s.Split(chrSplits);
         }
 
         #region Wait Screen methods

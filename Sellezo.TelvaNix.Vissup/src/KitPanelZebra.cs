@@ -428,7 +428,7 @@ public partial class KitPanelZebra : KitPanel
 		{
 			// StringFont is disposed after each paint, so every read of StringFont must give a new
 			// font that this method owns.
-			if (fontCommon != null)		((IDisposable)fontCommon).Dispose();
+			if (fontCommon != null)		fontCommon.Dispose();
 			brush.Dispose();
 			zebraBrush.Dispose();
 		}
@@ -462,10 +462,10 @@ public partial class KitPanelZebra : KitPanel
 						// 2.
 						x = rowRect.X - imlRxIn.ImageSize.Width;
 						y = rowRect.Y + (rowRect.Height - imlRxIn.ImageSize.Height) / 2;
-						imlRxIn.Draw(g, x, y, 2);
+						imlRxIn.Draw(g, x, y, (int)AppendRowLocation.Inside);
 						// Иконка справа от строки.
 						x = rowRect.X + rowRect.Width;
-						imlRxIn.Draw(g, x, y, 2);
+						imlRxIn.Draw(g, x, y, (int)AppendRowLocation.Inside);
 						using (SolidBrush highlight = new SolidBrush(Color.FromArgb(68, _zebraColor)))
 							g.FillRectangle(highlight, rowRect);
 						// Подсветка фона
@@ -483,18 +483,17 @@ public partial class KitPanelZebra : KitPanel
 					int			x, y;
 
 					// For an off-screen row a single arrow is centred horizontally, above the rows
-					// area (image 0) if the row lies before the page, otherwise below it (image
-					// 1).
+					// area if the row lies before the page, otherwise below it.
 					x = _rowsRect.X + (_rowsRect.Width - imlRxIn.ImageSize.Width) / 2;
 					if (_lastAppendRow < _rowsBody.TopRowIndex)
 					{
 						y = _rowsRect.Y - imlRxIn.ImageSize.Height;
-						imlRxIn.Draw(g, x, y, 0);
+						imlRxIn.Draw(g, x, y, (int)AppendRowLocation.Above);
 					}
 					else
 					{
 						y = _rowsRect.Y + _rowsRect.Height;
-						imlRxIn.Draw(g, x, y, 1);
+						imlRxIn.Draw(g, x, y, (int)AppendRowLocation.Below);
 					}
 				}
 			}

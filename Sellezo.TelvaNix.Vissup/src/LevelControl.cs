@@ -20,7 +20,7 @@ namespace Sellezo.TelvaNix.Vissup
         private float _textHeight;
         private string _header = "HDR";
         private int _maxRange = _MAX_RANGE;
-        private int _minRange =0;
+        private int _minRange = _MIN_RANGE;
         private int _peakValue;
         private int _value;
         private IContainer components;
@@ -101,10 +101,10 @@ namespace Sellezo.TelvaNix.Vissup
 
             if (_value > 0)
             {
-                using (System.Drawing.Drawing2D.LinearGradientBrush levelBrush = new System.Drawing.Drawing2D.LinearGradientBrush(this._levelRect, this.BackColor, Color.FromArgb(_MAX_RANGE, 26, 26, 26), 270f))
+                using (System.Drawing.Drawing2D.LinearGradientBrush levelBrush = new System.Drawing.Drawing2D.LinearGradientBrush(this._levelRect, this.BackColor, Color.FromArgb(255, 26, 26, 26), 270f))
                     e.Graphics.FillRectangle(levelBrush, _levelRect);
             }
-            using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(this._levelRect, ColorScheme.IndyTinyBorder, Color.FromArgb(_MAX_RANGE, 26, 26, 26), 90f))
+            using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(this._levelRect, ColorScheme.IndyTinyBorder, Color.FromArgb(255, 26, 26, 26), 90f))
             using (Pen pen = new Pen(brush, 2f))
             {
                 int x, y1, y2;
@@ -221,9 +221,7 @@ namespace Sellezo.TelvaNix.Vissup
 
         private string GetFormattedValueText(int val)
         {
-            string sb = string.Format(CultureInfo.InvariantCulture, "{0}", val);
-
-            return sb;
+            return string.Format(CultureInfo.InvariantCulture, "{0}", val);
         }
 
         private float CalculateHeight(Rectangle rect, int v)
@@ -240,7 +238,7 @@ namespace Sellezo.TelvaNix.Vissup
 
             if (maxValue != 0)
             {
-                float k = (float)(value - this.MinRange) / maxValue;
+                float k = (value - this.MinRange) / maxValue;
                 h = (rect.Height - 1) * k;
             }
             return h;

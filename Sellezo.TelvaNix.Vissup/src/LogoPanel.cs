@@ -52,9 +52,8 @@ namespace Sellezo.TelvaNix.Vissup
         {
             get
             {
-                Font font = new Font(Font.FontFamily,
+                return new Font(Font.FontFamily,
                     Font.Size - 1, FontStyle.Regular);
-                return font;
             }
         }
         private ImageList imlAdcRot;
@@ -80,8 +79,7 @@ namespace Sellezo.TelvaNix.Vissup
             get
             {
                 // Bit 0 of _dio selects the input image, giving 0 or 1.
-                int imgIdx = 1 & _dio;
-                return imgIdx;
+                return 1 & _dio;
             }
         }
 
@@ -423,9 +421,7 @@ namespace Sellezo.TelvaNix.Vissup
         /// </summary>
         private static float GetAdcAngle(float adcV)
         {
-            float angle = 0;
-            angle = adcV * (90 / 1.1f);
-            return angle;
+            return adcV * (90 / 1.1f);
         }
 
         private void DrawAnimation(Graphics g)

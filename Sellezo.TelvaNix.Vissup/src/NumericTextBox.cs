@@ -39,9 +39,9 @@ namespace Sellezo.TelvaNix.Vissup
             // still work. Combinations such as Ctrl+Shift are not exempt and are blocked.
             if (e.Modifiers != Keys.Alt && e.Modifiers != Keys.Control)
             {
-                // Codes 65 to 90 are the A to Z keys. Digits, punctuation and pasted text are not
+                // Letter keys are refused. Digits, punctuation and pasted text are not
                 // filtered.
-                if (((int)(e.KeyCode) >= 65) && ((int)(e.KeyCode) <= 90))
+                if ((e.KeyCode >= Keys.A) && (e.KeyCode <= Keys.Z))
                 {
                     _keyIsValid = false;
                 }

@@ -184,8 +184,7 @@ namespace Sellezo.TelvaNix.Vissup {
 		protected override void OnEnabledChanged(EventArgs e) {
 			base.OnEnabledChanged(e);
 
-			ButtonGoState state = (Enabled) ? ButtonGoState.Normal : ButtonGoState.Disabled;
-			_buttonState = state;
+			_buttonState = (Enabled) ? ButtonGoState.Normal : ButtonGoState.Disabled;
 			Invalidate();
 		}
 		protected override void OnTextChanged(EventArgs e) {
