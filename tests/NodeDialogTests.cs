@@ -122,8 +122,8 @@ namespace TelvaNixKit.Tests
         [Fact]
         public void DialogConversionsOfTemperatureTxPowerAndBuildStamp()
         {
-            Assert.Equal((ushort)1480, TelvaNixIoSample.CelciusToTemperAdc(25));
-            Assert.Equal(35f, TelvaNixIoSample.TemperAdcToCelcuis(TelvaNixIoSample.CelciusToTemperAdc(35)));
+            Assert.Equal((ushort)1480, TelvaNixIoSample.CelsiusToTemperAdc(25));
+            Assert.Equal(35f, TelvaNixIoSample.TemperAdcToCelsius(TelvaNixIoSample.CelsiusToTemperAdc(35)));
 
             byte[] v = { 2, 0x05, 2, 4, (byte)SellezoTelvaNixBoardId.EndDeviceV1 };
             Assert.Equal(-22f, MtVersion.TxToDbm(new MtVersion(v, 0)));

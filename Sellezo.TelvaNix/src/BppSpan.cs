@@ -55,7 +55,7 @@ namespace Sellezo.TelvaNix
             return string.Format(" {0} {1}\r\n", "FirstStamp".PadRight(18), FirstStamp) +
                 string.Format(" {0} {1}\r\n", "LastStamp".PadRight(18), LastStamp) +
                 string.Format(" {0} {1}\r\n", "Interval".PadRight(18), Interval) + 
-                string.Format(" {0} {1}",  "TotalStammer".PadRight(18), TotalStammer);
+                string.Format(" {0} {1}",  "TotalStamps".PadRight(18), TotalStamps);
         }
 
         #endregion
@@ -86,7 +86,7 @@ namespace Sellezo.TelvaNix
         /// <summary>
         /// Получает общее количество обращений.
         /// </summary>
-        public int TotalStammer
+        public int TotalStamps
         {
             get { return _counter; }
         }

@@ -9,14 +9,14 @@ namespace Sellezo.TelvaNix
 	{
 		readonly BppNetwork _network;
 
-		public DevAnnounce(UInt64 ieeeAddress, UInt16 networkAddress, UInt16 sourceAddress, ZigBeeCapabilites capabilites)
+		public DevAnnounce(UInt64 ieeeAddress, UInt16 networkAddress, UInt16 sourceAddress, ZigBeeCapabilities capabilities)
 		{
-			Capabilites = capabilites;
+			Capabilities = capabilities;
 			SourceAddress = sourceAddress;
 			_network = new BppNetwork(ieeeAddress, networkAddress);
 		}
 
-		public ZigBeeCapabilites Capabilites { get; private set; }
+		public ZigBeeCapabilities Capabilities { get; private set; }
 		public UInt16 SourceAddress{ get; private set; }
 
 		
@@ -41,7 +41,7 @@ namespace Sellezo.TelvaNix
 		{
 			return string.Format(" {0} 0x{1:X4}\r\n", "SourceAddress".PadRight(18), SourceAddress)
 				+ _network.ToString() + "\r\n"
-				+ string.Format(" {0} {1}", "Capabilites".PadRight(18), Capabilites);
+				+ string.Format(" {0} {1}", "Capabilities".PadRight(18), Capabilities);
 		}
 	}
 }

@@ -27,7 +27,7 @@ namespace Sellezo.TelvaNix
         /// <summary>
         /// Количество пропущенных интервалов (общее количество временных меток).
         /// </summary>
-        int TotalStammer { get; }
+        int TotalStamps { get; }
 
         /// <summary>
         /// Обновляет последнюю временную метку и подсчитывает количество пропущенных интервалов

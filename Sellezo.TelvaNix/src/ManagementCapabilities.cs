@@ -6,7 +6,7 @@ namespace Sellezo.TelvaNix
     /// Возможные назначения поля Management capabilities Response сообщения NWK_Discovery response frame.
     /// </summary>
     [Flags]
-    public enum ManagmentCapabilities : ushort
+    public enum ManagementCapabilities : ushort
     {
         /// <summary>
         /// Specifies if Capability Flags is supported.

@@ -227,7 +227,7 @@ namespace Sellezo.TelvaNix
                     Array.Copy(buffer, i, frameBytes, 0, fullLen);
                     if (TimtFrame.VerifyChecksum(frameBytes))
                     {
-                        RiseFrameReceived(frameBytes);
+                        RaiseFrameReceived(frameBytes);
                         int headerAndFrame = i + fullLen;
                         bufferOccupancy -= headerAndFrame;
                         if (bufferOccupancy <= 0)
@@ -253,7 +253,7 @@ namespace Sellezo.TelvaNix
                 }
             }
         }
-        private void RiseFrameReceived(byte[] frameBytes)
+        private void RaiseFrameReceived(byte[] frameBytes)
         {
             TimtFrame frame = null;
 
@@ -267,7 +267,7 @@ namespace Sellezo.TelvaNix
                     case TimtCodes.SYS_OSAL_NV_READ_SRSP: frame = new TimtRxFrameNvRead(frameBytes); break;
                     case TimtCodes.SYS_PING_SRSP: frame = new TimtRxFramePingRsp(frameBytes); break;
                     case TimtCodes.UTIL_GET_DEVICE_INFO_SRSP: frame = new TimtRxFrameDevInfo(frameBytes); break;
-                    default: frame = new TimtRxFrameSrpsTicket(frameBytes); break;
+                    default: frame = new TimtRxFrameSrspTicket(frameBytes); break;
                 }
             }
             else

@@ -22,16 +22,16 @@ namespace Sellezo.TelvaNix
 		/// <summary>
 		/// Linear mapping, 4.5 ADC counts per degree, with 1480 counts at 25 °C; 35 °C gives 1525.
 		/// </summary>
-		public static ushort CelciusToTemperAdc(float tmprC)
+		public static ushort CelsiusToTemperAdc(float tmprC)
 		{
 			float tmprAdc = (tmprC - 25) * 4.5f + 1480.0f;
 			return (ushort)tmprAdc;
 		}
 
 		/// <summary>
-		/// Inverse of CelciusToTemperAdc; 1525 gives 35 °C.
+		/// Inverse of CelsiusToTemperAdc; 1525 gives 35 °C.
 		/// </summary>
-		public static float TemperAdcToCelcuis(ushort tmprAdc)
+		public static float TemperAdcToCelsius(ushort tmprAdc)
 		{
 			float tmprC = (tmprAdc - 1480.0f) / 4.5f + 25;
 			return tmprC;

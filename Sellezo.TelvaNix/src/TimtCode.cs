@@ -3,7 +3,7 @@ namespace Sellezo.TelvaNix
     /// <summary>
     /// Идентификатор подсистемы.
     /// </summary>
-    public enum TimtCodeSybsystems : byte
+    public enum TimtCodeSubsystems : byte
     {
         /// <summary>
         /// The subsystem takes up the low bits of the command's high byte; for example 0x25 is SREQ

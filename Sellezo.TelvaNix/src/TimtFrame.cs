@@ -72,10 +72,10 @@ namespace Sellezo.TelvaNix
 			return (TimtCodeTypes)(byte)(buffer[CMD_INDEX] & mask);
 		}
 
-		public static TimtCodeSybsystems GetCommandSubSystem(byte[] buffer)
+		public static TimtCodeSubsystems GetCommandSubSystem(byte[] buffer)
 		{
 			byte mask = 0x1F;
-			return (TimtCodeSybsystems)(byte)(buffer[CMD_INDEX] & mask);
+			return (TimtCodeSubsystems)(byte)(buffer[CMD_INDEX] & mask);
 		}
 
 		/// <summary>
@@ -124,7 +124,7 @@ namespace Sellezo.TelvaNix
 			}
 		}
 
-		public TimtCodeSybsystems CommandSybSystem
+		public TimtCodeSubsystems CommandSubSystem
 		{
 			get
 			{
@@ -161,7 +161,7 @@ namespace Sellezo.TelvaNix
 			buffer.AppendLine("Информация о фрейме:");
 			buffer.AppendFormat(" {0} {1} (0x{2:X4})\r\n", "CommandId".PadRight(18), CommandId, (UInt16)CommandId);
 			buffer.AppendFormat(" {0} {1}\r\n", "CommandType".PadRight(18), CommandType);
-			buffer.AppendFormat(" {0} {1}\r\n", "CommandSybsystem".PadRight(18), CommandSybSystem);
+			buffer.AppendFormat(" {0} {1}\r\n", "CommandSubsystem".PadRight(18), CommandSubSystem);
 
 			buffer.AppendFormat(" {0} {1} bytes\r\n", "DataLength".PadRight(18), DataLength);
 			// An empty data field is reported as absent rather than read.

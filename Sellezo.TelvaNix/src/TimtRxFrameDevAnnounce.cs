@@ -16,11 +16,11 @@ namespace Sellezo.TelvaNix
             : base(data)
         {
             ushort sourceAddress = BitConverter.ToUInt16(FrameBuffer, SA_INDEX);
-            ushort networkAdderss = BitConverter.ToUInt16(FrameBuffer, NA_INDEX);
+            ushort networkAddress = BitConverter.ToUInt16(FrameBuffer, NA_INDEX);
             ulong ieeeAddress = BitConverter.ToUInt64(FrameBuffer, IE_INDEX);
-            ZigBeeCapabilites capabilites = (ZigBeeCapabilites)FrameBuffer[CA_INDEX];
+            ZigBeeCapabilities capabilities = (ZigBeeCapabilities)FrameBuffer[CA_INDEX];
 
-            DevAnnounce = new DevAnnounce(ieeeAddress, networkAdderss, sourceAddress, capabilites);
+            DevAnnounce = new DevAnnounce(ieeeAddress, networkAddress, sourceAddress, capabilities);
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace Sellezo.TelvaNix
 	/// Device-info reply; the fields begin one byte into the data, after the status byte read by
 	/// the base class.
 	/// </summary>
-	public class TimtRxFrameDevInfo : TimtRxFrameSrpsTicket, INetwork
+	public class TimtRxFrameDevInfo : TimtRxFrameSrspTicket, INetwork
 	{
 		public TimtRxFrameDevInfo(byte[] data)
 			: base(data)

@@ -5,7 +5,7 @@ namespace Sellezo.TelvaNix
     /// <summary>
     /// Запрос на чтение из постоянной памяти узла.
     /// </summary>
-    public class TimtRxFrameNvRead : TimtRxFrameSrpsTicket
+    public class TimtRxFrameNvRead : TimtRxFrameSrspTicket
     {
         public TimtRxFrameNvRead(byte[] data)
             : base(data)

@@ -33,12 +33,12 @@ namespace Sellezo.TelvaNix
                 // Record size is not fixed here: the bytes left after the header, minus the final
                 // byte, are split evenly over the records. For example, 30 bytes left and 3
                 // records gives (30 - 1) / 3 = 9 bytes each.
-                int count =
+                int recordSize =
                     (this.FrameBuffer.Length - index - 1) / this.NetworkList.Length;
                 for (int i = 0; i < this.NetworkListCount; i++)
                 {
-                    this.NetworkList[i] = new NetworkListItem(this.FrameBuffer, index, count);
-                    index += count;
+                    this.NetworkList[i] = new NetworkListItem(this.FrameBuffer, index, recordSize);
+                    index += recordSize;
                 }
             }
         } 

@@ -11,14 +11,14 @@ namespace Sellezo.TelvaNix
             const int CAPA_INDEX = 4;
 
             int index = CAPA_INDEX;
-            ushort nvdata = FrameBuffer[index++];
-            nvdata += (ushort)(FrameBuffer[index] << 8);
-            ManagmentCapFlags = (ManagmentCapabilities)nvdata;
+            ushort capabilities = FrameBuffer[index++];
+            capabilities += (ushort)(FrameBuffer[index] << 8);
+            ManagementCapFlags = (ManagementCapabilities)capabilities;
         }
         /// <summary>
         /// Дополнительная информация.
         /// </summary>
-        public ManagmentCapabilities ManagmentCapFlags { get; private set; }
+        public ManagementCapabilities ManagementCapFlags { get; private set; }
 
         /// <summary>
         ///  Возвращает строку, которая 
@@ -29,7 +29,7 @@ namespace Sellezo.TelvaNix
             if (FrameBuffer == null)
                 return base.ToString();
 
-            return base.ToString() + string.Format("\r\n{0}", ManagmentCapFlags);
+            return base.ToString() + string.Format("\r\n{0}", ManagementCapFlags);
         }
     }
 }

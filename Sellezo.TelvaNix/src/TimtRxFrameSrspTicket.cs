@@ -5,9 +5,9 @@ namespace Sellezo.TelvaNix
     /// <summary>
     /// Generic reply that opens with a status byte; an empty data field is given the status Empty.
     /// </summary>
-    public class TimtRxFrameSrpsTicket : TimtFrame
+    public class TimtRxFrameSrspTicket : TimtFrame
     {
-        public TimtRxFrameSrpsTicket(byte[] data)
+        public TimtRxFrameSrspTicket(byte[] data)
             : base(data)
         {
 			if (DataLength == 0)

@@ -53,15 +53,15 @@ namespace Sellezo.TelvaNix
         /// <param name="trid">Transaction ID для пакета.</param>
         /// <param name="options">Опции передачи</param>
         /// <param name="radius">Радиуса (количество скачков)</param>
-        /// <param name="afDdata">Данные для отправки</param>
+        /// <param name="afData">Данные для отправки</param>
         /// <returns>Группа байтов для поля данных фрейма сообщения</returns>
-        private static byte[] BuildDataField(ushort na, byte dep, byte sep, ushort cid, byte trid, TiAfTransmitOptions options, byte radius, byte[] afDdata)
+        private static byte[] BuildDataField(ushort na, byte dep, byte sep, ushort cid, byte trid, TiAfTransmitOptions options, byte radius, byte[] afData)
         {
             // A null payload still takes the 10-byte header, and its length byte is then 0.
             int dataLen = META_LEN;
-            if (afDdata != null)
+            if (afData != null)
             {
-                dataLen += afDdata.Length;
+                dataLen += afData.Length;
             }
 
             var data = new byte[dataLen];
@@ -90,7 +90,7 @@ namespace Sellezo.TelvaNix
             // Радиус (количество скачков)
             data[index++] = radius;
 
-            if (afDdata == null)
+            if (afData == null)
             {
                 data[index++] = 0; // byte count
             }
@@ -98,10 +98,10 @@ namespace Sellezo.TelvaNix
             {
                 // The length is cast to a byte, so a payload over 255 bytes stores a truncated
                 // count but is still copied whole.
-                data[index++] = (byte)afDdata.Length; // byte count
+                data[index++] = (byte)afData.Length; // byte count
 
                 // Сами данные
-                Array.Copy(afDdata, 0, data, index, afDdata.Length);
+                Array.Copy(afData, 0, data, index, afData.Length);
             }
 
             return data;
@@ -124,9 +124,9 @@ namespace Sellezo.TelvaNix
         #region public  членs
         public TimtTxFrameAfDataReq(
             ushort na, byte dep, byte sep, ushort cid, byte trid, 
-            TiAfTransmitOptions options, byte radius, byte[] afDdata)
+            TiAfTransmitOptions options, byte radius, byte[] afData)
             : base(TimtCodes.AF_DATA_REQUEST, BuildDataField(
-                na, dep, sep, cid, trid, options, radius, afDdata))
+                na, dep, sep, cid, trid, options, radius, afData))
         {
         }
 
@@ -134,11 +134,11 @@ namespace Sellezo.TelvaNix
         /// Short form that uses endpoint 232 on both sides, APS acknowledgement and a radius of 6.
         /// </summary>
         public TimtTxFrameAfDataReq(
-            ushort na, ushort cid, byte trid, byte[] afDdata)
+            ushort na, ushort cid, byte trid, byte[] afData)
             : base(TimtCodes.AF_DATA_REQUEST, BuildDataField(
                 na, DefaultSellezoEndPoint, DefaultSellezoEndPoint, cid, trid, 
                 TiAfTransmitOptions.ApsAcknowledge, DefaultAfRadius,
-                afDdata))
+                afData))
         {
         } 
         #endregion

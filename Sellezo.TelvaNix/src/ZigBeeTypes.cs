@@ -31,7 +31,7 @@ namespace Sellezo.TelvaNix
 	/// 06.06.06 Secured Ready User Manual - Page 18
 	/// </summary>
 	[Flags]
-	public enum ZigBeeCapabilites : byte
+	public enum ZigBeeCapabilities : byte
 	{
 		/// <summary>
 		/// Flags combine bitwise, for example IsRouter | IsMainPowered is 0x06.

@@ -1256,7 +1256,7 @@ namespace TelvaNixKit
             logoPanel1.Update(item.IoSample.IeeeAddress, item.IoSample.NetworkAddress, 
                 item.IoSample.AdV[1], item.IoSample.AdV[7],
                 item.IoSample.DigitalData, item.Rssi, item.IoSample.AdV[0],
-                TelvaNixIoSample.TemperAdcToCelcuis(item.IoSample.Tmpr), ic, item.Dead);
+                TelvaNixIoSample.TemperAdcToCelsius(item.IoSample.Tmpr), ic, item.Dead);
         }
 
         /// <summary>
@@ -1422,11 +1422,11 @@ namespace TelvaNixKit
         private ZebraRowsItem ConvertToRow(DevAnnounceListItem item)
         {
             String[] row = new string[]{
-                            item.TotalStammer.ToString(),
+                            item.TotalStamps.ToString(),
                             item.LastStamp.ToString("HH:mm:ss"),
                             item.IeeeAddress.ToString("X16"),
                             item.NetworkAddress.ToString("X4"),
-                            ((byte)item.Capabilites & (byte)ZigBeeCapabilites.IsRouter) > 0 ? "Router" : "EndDev"
+                            ((byte)item.Capabilities & (byte)ZigBeeCapabilities.IsRouter) > 0 ? "Router" : "EndDev"
                             };
 
             ZebraRowsItem rdi = new ZebraRowsItem(row);
@@ -1461,7 +1461,7 @@ namespace TelvaNixKit
                         fmt = "X4";
                     }
 
-                    row.Add(item.TotalStammer.ToString());
+                    row.Add(item.TotalStamps.ToString());
                     // Three binary digits with leading zeros. For example, 5 becomes "101" and 2
                     // becomes "010".
                     row.Add(System.Convert.ToString((int)item.IoSample.DigitalData, 2).PadLeft(3, '0'));
@@ -1514,7 +1514,7 @@ namespace TelvaNixKit
                     }
                     break;
                 case IoSampleColumnsViewMode.DioAndAdcVlt:
-                    row.Add(item.TotalStammer.ToString());
+                    row.Add(item.TotalStamps.ToString());
                     row.Add(System.Convert.ToString((int)item.IoSample.DigitalData, 2).PadLeft(3, '0'));
 
                     if ((byte)(item.IoSample.AnalogMask & (byte)SellezoAdcChannels.Ad7) > 0)
@@ -1558,8 +1558,8 @@ namespace TelvaNixKit
                     {
                         // The temperature is converted from its raw ADC value and rounded to a
                         // whole degree.
-                        float tCelcius = TelvaNixIoSample.TemperAdcToCelcuis(item.IoSample.Tmpr);
-                        row.Add(tCelcius.ToString("0"));
+                        float tCelsius = TelvaNixIoSample.TemperAdcToCelsius(item.IoSample.Tmpr);
+                        row.Add(tCelsius.ToString("0"));
                     }
                     else
                     {

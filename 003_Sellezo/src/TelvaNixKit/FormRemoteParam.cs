@@ -812,8 +812,8 @@ namespace TelvaNixKit
             {
                 // The raw ADC word is converted to degrees and shown rounded to whole degrees.
                 ushort tmpr = BitConverter.ToUInt16(rprArgs.AfData, 0);
-                float celcius = TelvaNixIoSample.TemperAdcToCelcuis(tmpr);
-                ret = celcius.ToString("0");
+                float celsius = TelvaNixIoSample.TemperAdcToCelsius(tmpr);
+                ret = celsius.ToString("0");
                 break;
             }
             case SellezoClusterIds.FwRevisionDateGet:             // 0x00FF
@@ -848,7 +848,7 @@ namespace TelvaNixKit
                     ushort pollRate = ushort.Parse(item.TbxPollRate.Text);
                     // The degree value typed by the user is converted back to the ADC word the
                     // node expects.
-                    ushort tmprAdjust = TelvaNixIoSample.CelciusToTemperAdc(float.Parse(item.TbxTmprAdjust.Text));
+                    ushort tmprAdjust = TelvaNixIoSample.CelsiusToTemperAdc(float.Parse(item.TbxTmprAdjust.Text));
 
                     byte[][] data = new byte[_PARAMS_TOTAL][];
                     // Each value goes as its BitConverter bytes, for example poll rate 1 becomes

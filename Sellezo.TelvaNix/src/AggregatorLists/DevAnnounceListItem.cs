@@ -31,11 +31,11 @@ namespace Sellezo.TelvaNix.AggregatorLists
         #region Свойства
 
         /// <summary>
-        /// Получает Capabilites.
+        /// Получает Capabilities.
         /// </summary>
-        public ZigBeeCapabilites Capabilites
+        public ZigBeeCapabilities Capabilities
         {
-            get { return _devAnnounce.Capabilites; }
+            get { return _devAnnounce.Capabilities; }
         }
 
         /// <summary>
@@ -105,9 +105,9 @@ namespace Sellezo.TelvaNix.AggregatorLists
         /// <summary>
         /// Получает общее количество обращений.
         /// </summary>
-        public int TotalStammer
+        public int TotalStamps
         {
-            get { return _span.TotalStammer; }
+            get { return _span.TotalStamps; }
         }
         /// <summary>
         /// Обновляет отметки времени.

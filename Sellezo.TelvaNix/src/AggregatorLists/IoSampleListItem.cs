@@ -39,9 +39,9 @@ namespace Sellezo.TelvaNix.AggregatorLists
 			get { return _span.LastStamp; }
 		}
 
-		public int TotalStammer
+		public int TotalStamps
 		{
-			get { return _span.TotalStammer; }
+			get { return _span.TotalStamps; }
 		}
 
 		public void UpdateStamp()

@@ -8,7 +8,7 @@ namespace Sellezo.TelvaNix
     {
         protected ushort _na;
         protected TimtRxFrameAfDataConfirm _afcfTicket = null;
-        protected TimtRxFrameSrpsTicket _srspTicket = null;
+        protected TimtRxFrameSrspTicket _srspTicket = null;
         protected abstract void WaitAsyncResponse(int fullTimeout);
         public InteractionBaseZdo() { }
 

@@ -16,7 +16,7 @@ namespace Sellezo.TelvaNix
         private ushort _na;
         private TimtRxFrameSellezoData _rx;
         private TimtRxFrameAfDataConfirm _afcfTicket;
-        private TimtRxFrameSrpsTicket _srspTicket;
+        private TimtRxFrameSrspTicket _srspTicket;
         private byte _transId;
 
         #endregion
@@ -99,7 +99,7 @@ namespace Sellezo.TelvaNix
                 // Any acknowledgement is taken without matching it to this request. Setting the
                 // event wakes the poll early.
                 case TimtCodes.AF_DATA_SRSP:
-                    _srspTicket = e.Frame as TimtRxFrameSrpsTicket;
+                    _srspTicket = e.Frame as TimtRxFrameSrspTicket;
                     _autoReset.Set();
                     break;
                 case TimtCodes.AF_DATA_CONFIRM:

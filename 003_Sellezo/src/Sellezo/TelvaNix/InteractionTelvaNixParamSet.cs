@@ -13,7 +13,7 @@ namespace Sellezo.TelvaNix
 
 
         //Тикет SRSP, подтверждающий, что TimtTxFrame доставлен в telvaNix
-        private TimtRxFrameSrpsTicket _srspTicket;
+        private TimtRxFrameSrspTicket _srspTicket;
 
 
 
@@ -118,7 +118,7 @@ namespace Sellezo.TelvaNix
             switch (e.Frame.CommandId)
             {
                 case TimtCodes.AF_DATA_SRSP:
-                    _srspTicket = e.Frame as TimtRxFrameSrpsTicket;
+                    _srspTicket = e.Frame as TimtRxFrameSrspTicket;
                     _autoReset.Set();
                     break;
 

@@ -64,7 +64,7 @@ namespace Sellezo.TelvaNix
             switch (e.Frame.CommandId)
             {
                 case TimtCodes.ZDO_IEEE_ADDR_SRSP:
-                    _srspTicket = e.Frame as TimtRxFrameSrpsTicket;
+                    _srspTicket = e.Frame as TimtRxFrameSrspTicket;
                     _autoReset.Set();
                     break;
 

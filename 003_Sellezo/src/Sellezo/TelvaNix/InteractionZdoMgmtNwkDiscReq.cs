@@ -52,7 +52,7 @@ namespace Sellezo.TelvaNix
 			switch (e.Frame.CommandId)
 			{
 				case TimtCodes.ZDO_MGMT_NWK_DISC_REQ_SRSP:
-					_srspTicket = e.Frame as TimtRxFrameSrpsTicket;
+					_srspTicket = e.Frame as TimtRxFrameSrspTicket;
 					_autoReset.Set();
 					break;
 				case TimtCodes.AF_DATA_CONFIRM:

@@ -88,7 +88,7 @@ namespace Sellezo.TelvaNix
             switch (e.Frame.CommandId)
             {
                 case TimtCodes.ZDO_MGMT_PERMIT_JOIN_SRSP:
-                    _srspTicket = e.Frame as TimtRxFrameSrpsTicket;
+                    _srspTicket = e.Frame as TimtRxFrameSrspTicket;
                     _autoReset.Set();
                     break;
 
