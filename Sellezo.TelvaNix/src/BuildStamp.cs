@@ -41,10 +41,9 @@ namespace Sellezo.TelvaNix
 			Days = (ushort)(stamp >> 16);
 			HalfSeconds = (ushort)(stamp & 0xFFFF);
 
-			DateTime zero = _ZERO_DATE;
 			// Rebuilds the date to two-second resolution, counting from day zero rather than from
 			// the local date.
-			BuildDate = zero.AddDays(Days).AddSeconds(HalfSeconds * 2);
+			BuildDate = _ZERO_DATE.AddDays(Days).AddSeconds(HalfSeconds * 2);
 		}
 
 

@@ -26,7 +26,7 @@ namespace Sellezo.TelvaNix
             byte recordStatus = frameBuffer[index++];
             // Only the low three bits carry the status, so every value 0 to 7 maps onto a
             // RouteTableRecordStatus member.
-            this.RecordStatus = (RouteTableRecordStatus)(byte)(recordStatus & 0x07);
+            this.RecordStatus = (RouteTableRecordStatus)(recordStatus & 0x07);
 
             // The fixed record size leaves the caller to step by RecordSize; the index is not
             // returned.

@@ -43,7 +43,7 @@ namespace Sellezo.TelvaNix
 		{
 			UInt64 ieee = (UInt64)_rando.Next(0x1F00C000, 0x1F00C010);
 			UInt16 network = (UInt16)(ieee & 0x1A4);
-			IoSampleSourceEvent sourceEvent = (IoSampleSourceEvent)(byte)_rando.Next(1, 3);
+			IoSampleSourceEvent sourceEvent = (IoSampleSourceEvent)_rando.Next(1, 3);
 			ushort digMask = (ushort)_rando.Next(0, 0x7F);
 			ushort analMask = (ushort)_rando.Next(0, 0x7F);
 			byte extMask = (byte)_rando.Next(0, 0x0F);
@@ -72,8 +72,7 @@ namespace Sellezo.TelvaNix
 				bit <<= 1;
 			}
 
-			TelvaNixIoSample item = new TelvaNixIoSample(ieee, network, sourceEvent, data, 0);
-			return item;
+			return new TelvaNixIoSample(ieee, network, sourceEvent, data, 0);
 		}
 
 		/// <summary>

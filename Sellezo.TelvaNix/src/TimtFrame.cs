@@ -37,7 +37,7 @@ namespace Sellezo.TelvaNix
 		/// </summary>
 		public static int GetFullLenByHeader(byte[] buffer)
 		{
-			int result = (int)buffer[DATA_LEN_INDEX];
+			int result = buffer[DATA_LEN_INDEX];
 			result += MetaLength;
 			return result;
 		}
@@ -48,8 +48,7 @@ namespace Sellezo.TelvaNix
 		/// </summary>
 		public static SellezoClusterIds GetClusterId(byte[] buffer)
 		{
-			UInt16 val = BitConverter.ToUInt16(buffer, DATA_INDEX);
-			return (SellezoClusterIds)val;
+			return (SellezoClusterIds)BitConverter.ToUInt16(buffer, DATA_INDEX);
 		}
 
 		/// <summary>
@@ -57,7 +56,7 @@ namespace Sellezo.TelvaNix
 		/// </summary>
 		public static TimtCodes GetCommandId(byte[] buffer)
 		{
-			UInt16 val = (UInt16)(buffer[2] << 8);
+			UInt16 val = (UInt16)(buffer[CMD_INDEX] << 8);
 			val += buffer[3];
 			return (TimtCodes)val;
 		}
@@ -69,13 +68,13 @@ namespace Sellezo.TelvaNix
 		public static TimtCodeTypes GetCommandType(byte[] buffer)
 		{
 			byte mask = 0xE0;
-			return (TimtCodeTypes)(byte)(buffer[CMD_INDEX] & mask);
+			return (TimtCodeTypes)(buffer[CMD_INDEX] & mask);
 		}
 
 		public static TimtCodeSubsystems GetCommandSubSystem(byte[] buffer)
 		{
 			byte mask = 0x1F;
-			return (TimtCodeSubsystems)(byte)(buffer[CMD_INDEX] & mask);
+			return (TimtCodeSubsystems)(buffer[CMD_INDEX] & mask);
 		}
 
 		/// <summary>

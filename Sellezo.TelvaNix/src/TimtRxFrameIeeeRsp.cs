@@ -7,7 +7,7 @@ namespace Sellezo.TelvaNix
     {
         public TimtRxFrameIeeeRsp(byte[] data) : base(data)
         {
-            int index = 4;
+            int index = DATA_INDEX;
             this.Status = (ResponseStatus)this.FrameBuffer[index++];
             // The 8-byte IEEE address follows the status byte and is read in machine byte order.
             this.IeeeAddress = BitConverter.ToUInt64(this.FrameBuffer, index);

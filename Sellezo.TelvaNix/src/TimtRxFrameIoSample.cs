@@ -12,7 +12,7 @@ namespace Sellezo.TelvaNix
         public TimtRxFrameIoSample(byte[] data)
             : base(data)
         {
-            IoSampleSourceEvent isse = (IoSampleSourceEvent)(byte)((RxHeader.ClusterId) - 256);
+            IoSampleSourceEvent isse = (IoSampleSourceEvent)(RxHeader.ClusterId - 256);
             IoSample = new TelvaNixIoSample(IeeeAddress, NetworkAddress, isse, FrameBuffer, IOSAMPLE_INDEX);
         }
         public TelvaNixIoSample IoSample { get; private set; }

@@ -31,7 +31,7 @@ namespace Sellezo.TelvaNix
             NeighborLqiListCount = FrameBuffer[LE];
 
             int available = Math.Max(0, (FrameBuffer.Length - LI) / NeighborLqiListItem.RecordSize);
-            NeighborLqiList = new NeighborLqiListItem[Math.Min((int)NeighborLqiListCount, available)];
+            NeighborLqiList = new NeighborLqiListItem[Math.Min(NeighborLqiListCount, available)];
 
             int index = LI;
             for (int i = 0; i < NeighborLqiList.Length; i++)

@@ -14,7 +14,7 @@ namespace Sellezo.TelvaNix
         public TimtRxFrameNwkDiscRsp(byte[] data)
             : base(data)
         {
-            int index = 4;
+            int index = DATA_INDEX;
             // BitConverter uses machine byte order, little-endian on the usual .NET platforms,
             // unlike the high-byte-first reads in the request frames.
             this.NetworkAddress = BitConverter.ToUInt16(this.FrameBuffer, index);

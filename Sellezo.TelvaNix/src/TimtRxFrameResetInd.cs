@@ -8,7 +8,7 @@ namespace Sellezo.TelvaNix
             : base(data)
         {
             // Reason is byte 4 and the version data follows directly after it.
-            int index = 4;
+            int index = DATA_INDEX;
             this.Reason = (ResetReason)data[index++];
             // Reads from the raw data array, which is the same bytes the base class receives.
             this.MtVersion = new MtVersion(data, index);

@@ -49,18 +49,18 @@ namespace Sellezo.TelvaNix
             sb.AppendLine("RxHeader       -------------------------");
             sb.AppendLine(RxHeader.ToString());
             sb.AppendLine("NetWork        -------------------------");
-            sb.AppendFormat(" {0} 0x{1:X16}\r\n", "IeeeAddress".PadRight(NA_INDEX), IeeeAddress);
-            sb.AppendFormat(" {0} 0x{1:X4}\r\n", "NetworkAddress".PadRight(NA_INDEX), NetworkAddress);
+            sb.AppendFormat(" {0} 0x{1:X16}\r\n", "IeeeAddress".PadRight(18), IeeeAddress);
+            sb.AppendFormat(" {0} 0x{1:X4}\r\n", "NetworkAddress".PadRight(18), NetworkAddress);
             sb.AppendLine("AfData         -------------------------");
             if (AfData == null)
             {
-                sb.AppendFormat(" {0} {1}\r\n", "AfDataLen".PadRight(NA_INDEX), "0");
-                sb.AppendFormat(" {0} {1}", "AfData".PadRight(NA_INDEX), "is null");
+                sb.AppendFormat(" {0} {1}\r\n", "AfDataLen".PadRight(18), "0");
+                sb.AppendFormat(" {0} {1}", "AfData".PadRight(18), "is null");
             }
             else
             {
-                sb.AppendFormat(" {0} {1}\r\n", "AfDataLen".PadRight(NA_INDEX), AfData.Length);
-                sb.AppendFormat(" {0} {1}", "AfData".PadRight(NA_INDEX), BitConverter.ToString(AfData));
+                sb.AppendFormat(" {0} {1}\r\n", "AfDataLen".PadRight(18), AfData.Length);
+                sb.AppendFormat(" {0} {1}", "AfData".PadRight(18), BitConverter.ToString(AfData));
             }
 
             return sb.ToString();

@@ -26,8 +26,7 @@ namespace Sellezo.TelvaNix
             {
                 // A reply code is the request code plus 0x4000, so this subtraction recovers the
                 // request it answers.
-                UInt16 result = (UInt16)((UInt16)CommandId - 0x4000U);
-                return result;
+                return (UInt16)((UInt16)CommandId - 0x4000U);
             }
         }
 

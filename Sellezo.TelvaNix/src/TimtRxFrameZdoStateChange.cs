@@ -7,9 +7,9 @@ namespace Sellezo.TelvaNix
         public TimtRxFrameZdoStateChange(byte[] data)
             : base(data)
         {
-            // The device state is the single byte at offset 4, cast straight to DeviceStates with
-            // no range check.
-            this.DeviceState = (DeviceStates)data[4];
+            // The device state is the single byte at the data offset, cast straight to DeviceStates
+            // with no range check.
+            this.DeviceState = (DeviceStates)data[DATA_INDEX];
         }
 
         public DeviceStates DeviceState

@@ -149,8 +149,7 @@ namespace Sellezo.TelvaNix
             {
                 // Reads in machine byte order, whereas the builder used UshortToArray; the two
                 // only agree if they share the same byte order.
-                var value = BitConverter.ToUInt16(this.FrameBuffer, NA_INDEX);
-                return value;
+                return BitConverter.ToUInt16(this.FrameBuffer, NA_INDEX);
             }
         }
 
@@ -174,8 +173,7 @@ namespace Sellezo.TelvaNix
         {
             get
             {
-                var value = BitConverter.ToUInt16(this.FrameBuffer, CID_INDEX);
-                return value;
+                return BitConverter.ToUInt16(this.FrameBuffer, CID_INDEX);
             }
         }
 

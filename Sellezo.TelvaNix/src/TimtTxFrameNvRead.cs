@@ -23,8 +23,7 @@ namespace Sellezo.TelvaNix
 			get
 			{
 				// Reads back the same little-endian layout that BuildDataField writes.
-				UInt16 result = BitConverter.ToUInt16(FrameBuffer, ID_INDEX);
-				return result;
+				return BitConverter.ToUInt16(FrameBuffer, ID_INDEX);
 			}
 		}
 

@@ -74,9 +74,7 @@ namespace Sellezo.TelvaNix
             {
                 // Reads the 4-byte mask back at frame offset 6, the same offset the builder wrote
                 // it to.
-                int scanChannels =
-                    BitConverter.ToInt32(this.FrameBuffer, SC_INDEX);
-                return scanChannels;
+                return BitConverter.ToInt32(this.FrameBuffer, SC_INDEX);
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 
 namespace Sellezo.TelvaNix
 {
-	#region Phase II Types
 	/// <summary>
 	/// Values 0 to 7 give every value of a 3-bit field, so any 3-bit relationship value maps to a
 	/// named member.
@@ -46,5 +45,4 @@ namespace Sellezo.TelvaNix
 		IsSecurityCap = 0x40,
 		ReservedBit7 = 0x80,
 	}
-	#endregion Phase II Types
 }
