@@ -1,68 +1,28 @@
 using System;
-using System.Reflection;
+using System.Windows.Forms;
+using Sellezo.TelvaNix;
 
 namespace TelvaNixKit
 {
-    internal static partial class Program
+    static partial class Program
     {
-        #region Атрибуты сборки
-
-        static string AssemblyTitle
-        {
-            get
-            {
-                object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyTitleAttribute), false);
-                if (attributes.Length > 0)
-                {
-                    AssemblyTitleAttribute titleAttribute = (AssemblyTitleAttribute)attributes[0];
-                    if (titleAttribute.Title != "")
-                    {
-                        return titleAttribute.Title;
-                    }
-                }
-                return System.IO.Path.GetFileNameWithoutExtension(Assembly.GetExecutingAssembly().CodeBase);
-            }
-        }
-
-
-
-        static string AssemblyVersion
-        {
-            get
-            {
-                return Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            }
-        }
-
-
-
-
-        internal static string AssemblyHeader
-        {
-            get
-            {
-                string tmp = string.Empty;
-                tmp = "(Release)";
-                return string.Format("{0} {1} {2}", AssemblyTitle, AssemblyVersion, tmp);
-            }
-        }
-
         /// <summary>
-        /// Полный адрес к сборке.
-        /// http://stackoverflow.com/questions/2124038/where-is-the-systems-folder
+        /// Главная точка входа для приложения.
         /// </summary>
-        internal static string AssemblyFolder
+        [STAThread]
+        static void Main()
         {
-            get
-            {
-                string codeBase = Assembly.GetExecutingAssembly().CodeBase;
 
-                UriBuilder uri = new UriBuilder(codeBase);
-                string path = Uri.UnescapeDataString(uri.Path);
-                return System.IO.Path.GetDirectoryName(path);
-            }
+            //http://www.thecodeproject.com/csharp/exception_handling.asp?df=100&forumid=3154&exp=0&select=1372592#xx1372592xx
+            ThreadExceptionHandler dlg = new ThreadExceptionHandler();
+            // Attached before Application.Run so exceptions on the UI thread reach this handler
+            // from the first message on.
+            Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(dlg.Application_ThreadException);
+
+            Application.EnableVisualStyles();
+            // Must run before any window is created, so it stays ahead of FormMain.
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FormMain());
         }
-
-        #endregion
     }
 }

@@ -6,14 +6,14 @@ namespace Sellezo.TelvaNix
     /// Opens the network for joining on the given node, then asks that same node for a network
     /// discovery scan; the outcome is carried in ErrorText and the returned entry.
     /// </summary>
-    class InteraqctionPermitJoinWithNwkRefresh
+    class InteractionPermitJoinWithNwkRefresh
     {
         public void GoAsync(AsyncCallback callback, SellezoPort sellezoPort, ushort na, byte duration)
         {
             GoAsyncDelegate d = new GoAsyncDelegate(Go);
             // The result comes back through EndInvoke on the delegate; this instance is passed as
             // the async state.
-            IAsyncResult ar = d.BeginInvoke(sellezoPort, na, duration, callback, this);
+            d.BeginInvoke(sellezoPort, na, duration, callback, this);
         }
 
         public string ErrorText { get; private set; }
@@ -33,7 +33,7 @@ namespace Sellezo.TelvaNix
             if (ErrorText.Length == 0)
             {
                 InteractionZdoMgmtNwkDiscReq id = new InteractionZdoMgmtNwkDiscReq();
-                NetworkListItem[] networkList = id.Go(sellezoPort, na, 0, 0, 0);
+                NetworkListItem[] networkList = id.Go(sellezoPort, na, ScanChannels.None, 0, 0);
 
                 ErrorText = id.ErrorText;
 
