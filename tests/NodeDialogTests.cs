@@ -112,9 +112,9 @@ namespace TelvaNixKit.Tests
                 int before = Sample(form, EndDevice).DigitalData & 0x02;
 
                 Ui.Set(Ui.Get<KitPanelZebra>(form, "kplIoSamples"), "_moveredRowIndex", row);
-                Ui.Call(form, "tsmiToogleDio_Click", form, EventArgs.Empty);
+                Ui.Call(form, "tsmiToggleDio_Click", form, EventArgs.Empty);
                 Assert.True(Ui.Pump(() => (Sample(form, EndDevice).DigitalData & 0x02) != before));
-                Ui.Call(form, "tsmiToogleDio_Click", form, EventArgs.Empty);
+                Ui.Call(form, "tsmiToggleDio_Click", form, EventArgs.Empty);
                 Assert.True(Ui.Pump(() => (Sample(form, EndDevice).DigitalData & 0x02) == before));
             });
         }

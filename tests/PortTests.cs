@@ -33,12 +33,12 @@ namespace TelvaNixKit.Tests
                 int states = 0;
                 bool reset = false;
                 port.FrameReceived += (s, e) => { reset |= e.Frame.CommandId == TimtCodes.SYS_RESET_IND; if (e.Frame.CommandId == TimtCodes.ZDO_STATE_CHANGE_IND) states++; };
-                InteractionUtilGetDevInfo.GetNetworkAddresOfLocalNode(port, out string errorText);
+                InteractionUtilGetDevInfo.GetNetworkAddressOfLocalNode(port, out string errorText);
                 Assert.Equal("", errorText);
                 Ui.Standin("reset");
                 Assert.True(Ui.Pump(() => reset));
 
-                InteractionUtilGetDevInfo.GetNetworkAddresOfLocalNode(port, out errorText);
+                InteractionUtilGetDevInfo.GetNetworkAddressOfLocalNode(port, out errorText);
 
                 Assert.True(Ui.Pump(() => states == 3));
                 Assert.StartsWith("Local Device State  DEV_", errorText);

@@ -65,7 +65,7 @@ namespace TelvaNixKit
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripMenuItem tsmiAdjustSettings;
-        private ToolStripMenuItem tsmiToogleDio;
+        private ToolStripMenuItem tsmiToggleDio;
         private ToolStripMenuItem tsmiFwVersion;
         private ToolStripSeparator toolStripSeparator3;
         private ToolStripMenuItem tsmiNetMapAdjustNodeSettings;
@@ -184,7 +184,7 @@ namespace TelvaNixKit
             this.tsmiIoSampleCopyIeeeAddress.Click += new EventHandler(tsmiIoSampleCopyIeeeAddress_Click);
             this.tsmiIoSampleCopyNetworkAddress.Click += new EventHandler(tsmiIoSampleCopyNetworkAddress_Click);
             this.tsmiFwVersion.Click += new EventHandler(tsmiFwVersion_Click);
-            this.tsmiToogleDio.Click += new EventHandler(tsmiToogleDio_Click);
+            this.tsmiToggleDio.Click += new EventHandler(tsmiToggleDio_Click);
         }
         
         /// <summary>
@@ -374,7 +374,7 @@ namespace TelvaNixKit
         private PortState PortStateChanged(string portName, bool isArrival)
         {
             // 0 is the value left when a removal comes in and no port exists.
-            PortState state = 0;
+            PortState state = PortState.Unknown;
 
             if (isArrival)
             {
@@ -608,7 +608,7 @@ namespace TelvaNixKit
         /// Sends a set or clear for DIO1 of the chosen node, based on bit 0x02 of its last reported
         /// digital data.
         /// </summary>
-        private void tsmiToogleDio_Click(object sender, EventArgs e)
+        private void tsmiToggleDio_Click(object sender, EventArgs e)
         {
             int indexOfRowWhereMoveTheMouse = this.kplIoSamples.MoveredRowIndex;
             if (indexOfRowWhereMoveTheMouse == KitPanelZebra.UnknownIndex)
@@ -619,8 +619,8 @@ namespace TelvaNixKit
             // Example: DigitalData 0b011 gives 0x02 (output on), so BinaryOutOff1 is sent; 0b001
             // gives 0, so BinaryOutOn1 is sent.
             int dio = _ioSampleList[indexOfRowWhereMoveTheMouse].IoSample.DigitalData & 0x02;
-            SellezoClusterIds indx = (SellezoClusterIds)((dio > 0) ? SellezoClusterIds.BinaryOutOff1 : SellezoClusterIds.BinaryOutOn1);
-            this.ToggleDioReq(na, indx);
+            SellezoClusterIds cid = (dio > 0) ? SellezoClusterIds.BinaryOutOff1 : SellezoClusterIds.BinaryOutOn1;
+            this.ToggleDioReq(na, cid);
         }
         #endregion
 
@@ -745,7 +745,7 @@ namespace TelvaNixKit
                 tsmiShowOnTop.Enabled = !isNone;
                 tsmiIoSampleCopyIeeeAddress.Enabled = !isNone;
                 tsmiIoSampleCopyNetworkAddress.Enabled = !isNone;
-                tsmiToogleDio.Enabled = !isNone;
+                tsmiToggleDio.Enabled = !isNone;
             }
         }
 
@@ -807,12 +807,12 @@ namespace TelvaNixKit
             else
             {
                 this.RefreshStatus("Done");
-                string[] propsLables;
+                string[] propsLabels;
                 var rows = new List<string[]>();
                 // ConvertToRow may add labels for the associated devices list, so labels come back
                 // through out and replace the defaults.
-                rows.Add(ConvertToRow(rx, out propsLables));
-                this.RefreshLocalNodePanel(propsLables, rows);
+                rows.Add(ConvertToRow(rx, out propsLabels));
+                this.RefreshLocalNodePanel(propsLabels, rows);
             }
 
             this.kplLocalProps.Cursor = Cursors.Default;
@@ -846,7 +846,7 @@ namespace TelvaNixKit
             String errorText = (asyncResult.AsyncState as InteractionBase).ErrorText;
             if (!this.kplNetDiscovery.IsDisposed && this.kplNetDiscovery.IsHandleCreated)
             {
-                RefreshNetworkDescoveryDelegate d = new RefreshNetworkDescoveryDelegate(NetwDescReqDone);
+                RefreshNetworkDiscoveryDelegate d = new RefreshNetworkDiscoveryDelegate(NetwDescReqDone);
                 this.kplNetDiscovery.BeginInvoke(d, networks, errorText);
             }
         }
@@ -988,12 +988,12 @@ namespace TelvaNixKit
         }
 
         /// <summary>
-        /// tsmiToogleDio is not re-enabled in ToggleDioReqDone; kplIoSamples_MouseUp sets it on the
+        /// tsmiToggleDio is not re-enabled in ToggleDioReqDone; kplIoSamples_MouseUp sets it on the
         /// next right click.
         /// </summary>
         private void ToggleDioReq(ushort na, SellezoClusterIds cid)
         {
-            this.tsmiToogleDio.Enabled = false;
+            this.tsmiToggleDio.Enabled = false;
             this.kplIoSamples.Cursor = Cursors.WaitCursor;
             this.RefreshStatus("Request...");
             InteractionSwitchDioAndGetIo task = new InteractionSwitchDioAndGetIo();
@@ -1183,12 +1183,12 @@ namespace TelvaNixKit
             List<string[]> rows = new List<string[]>();
             {
                 String[] row = new String[]{
-                                ((ResetReason)rx.Reason).ToString(),
+                                rx.Reason.ToString(),
                                 rx.MtVersion.Transport.ToString(), 
                                 rx.MtVersion.TxPowerId.ToString(), 
-                                ((SellezoProjectId)rx.MtVersion.ProjectId).ToString(), 
-                                ((TiDeviceBuildTypes)rx.MtVersion.ZStackDevBuild).ToString(),
-                                ((SellezoTelvaNixBoardId)rx.MtVersion.TelvaNixBoardId).ToString()
+                                rx.MtVersion.ProjectId.ToString(), 
+                                rx.MtVersion.ZStackDevBuild.ToString(),
+                                rx.MtVersion.TelvaNixBoardId.ToString()
                                 };
                 rows.Add(row);
             }
@@ -1209,7 +1209,7 @@ namespace TelvaNixKit
             {
                 String[] row = new String[]{
                                 "Changed", 
-                                ((DeviceStates)rx.DeviceState).ToString()
+                                rx.DeviceState.ToString()
                                 };
                 rows.Add(row);
             }
@@ -1323,7 +1323,7 @@ namespace TelvaNixKit
 
         private delegate void RefreshZebraRowDelegate(KitPanelZebra kpl, ZebraRowsItem row, int rowIndex);
         private delegate void RefreshLocalNodePropsDelegate(TimtRxFrameDevInfo rx, String errorText);
-        private delegate void RefreshNetworkDescoveryDelegate(NetworkListItem[] networks, String errorText);
+        private delegate void RefreshNetworkDiscoveryDelegate(NetworkListItem[] networks, String errorText);
         private delegate void RefreshNetworkMapDelegate(ZigBeeNodeList netMap, String errorText);
         private delegate void RefreshStringDelegate(String s);
         
@@ -1429,8 +1429,7 @@ namespace TelvaNixKit
                             ((byte)item.Capabilities & (byte)ZigBeeCapabilities.IsRouter) > 0 ? "Router" : "EndDev"
                             };
 
-            ZebraRowsItem rdi = new ZebraRowsItem(row);
-            return rdi;
+            return new ZebraRowsItem(row);
         }
 
         /// <summary>
@@ -1572,8 +1571,7 @@ namespace TelvaNixKit
             int ic = ConvertMtVersionToIconIndex(item.IoSample.MtVersion.TelvaNixBoardId);
             // Rows from push-button samples are drawn as activated.
             bool activate = (item.IoSample.SourceEvent == IoSampleSourceEvent.Button);
-            ZebraRowsItem rdi = new ZebraRowsItem(row.ToArray(), ic, activate, item.Dead);
-            return rdi;
+            return new ZebraRowsItem(row.ToArray(), ic, activate, item.Dead);
         }
 
         private string[] ConvertToRow(NetworkListItem item, int index, int networksLength)
@@ -1602,8 +1600,8 @@ namespace TelvaNixKit
             List<string> rows = new List<string>();
             rows.Add(rx.IeeeAddress.ToString("X16"));
             rows.Add(rx.NetworkAddress.ToString("X4"));
-            rows.Add(((TiDeviceBuildTypes)rx.DeviceBuildType).ToString());
-            rows.Add(((DeviceStates)rx.DeviceState).ToString());
+            rows.Add(rx.DeviceBuildType.ToString());
+            rows.Add(rx.DeviceState.ToString());
             rows.Add(rx.AssocDevCount.ToString());
             if (rx.AssocDevCount > 0)
             {
@@ -1656,7 +1654,7 @@ namespace TelvaNixKit
             else
                 naParent = item.ParentAddress.ToString("X4");
             string activeStatus = String.Empty;
-            // A link status outside Active and Inactive shows as "-".
+            // A link status outside Alive and NotResponded shows as "-".
             switch (item.NodeLinkStatus)
             {
                 case NetworkMapNodeLinkStatus.Alive: activeStatus = "A"; break;
@@ -1672,8 +1670,7 @@ namespace TelvaNixKit
                             activeStatus
                             };
 
-            ZebraRowsItem rdi = new ZebraRowsItem(row);
-            return rdi;
+            return new ZebraRowsItem(row);
         }
         #endregion
 
@@ -1725,7 +1722,7 @@ namespace TelvaNixKit
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.tsmiAdjustSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiFwVersion = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmiToogleDio = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiToggleDio = new System.Windows.Forms.ToolStripMenuItem();
             this.cmsNetDisc = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiDscQuick = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiDscAllCh = new System.Windows.Forms.ToolStripMenuItem();
@@ -1805,7 +1802,7 @@ namespace TelvaNixKit
             this.toolStripSeparator2,
             this.tsmiAdjustSettings,
             this.tsmiFwVersion,
-            this.tsmiToogleDio});
+            this.tsmiToggleDio});
             this.cmsIoSamples.Name = "cmsIoSamples";
             this.cmsIoSamples.Size = new System.Drawing.Size(196, 192);
             // 
@@ -1901,11 +1898,11 @@ namespace TelvaNixKit
             this.tsmiFwVersion.Size = new System.Drawing.Size(195, 22);
             this.tsmiFwVersion.Text = "FW Version...";
             // 
-            // tsmiToogleDio
+            // tsmiToggleDio
             // 
-            this.tsmiToogleDio.Name = "tsmiToogleDio";
-            this.tsmiToogleDio.Size = new System.Drawing.Size(195, 22);
-            this.tsmiToogleDio.Text = "Toggle DIO1";
+            this.tsmiToggleDio.Name = "tsmiToggleDio";
+            this.tsmiToggleDio.Size = new System.Drawing.Size(195, 22);
+            this.tsmiToggleDio.Text = "Toggle DIO1";
             // 
             // cmsNetDisc
             // 

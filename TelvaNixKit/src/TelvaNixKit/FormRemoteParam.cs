@@ -509,14 +509,14 @@ namespace TelvaNixKit
             {
                 if(chk.Checked)
                 {
-                    tbx.BackColor = ColorSchem.CheckedBack;
-                    tbx.ForeColor = ColorSchem.CheckedFore;
+                    tbx.BackColor = ColorScheme.CheckedBack;
+                    tbx.ForeColor = ColorScheme.CheckedFore;
                     tbx.ReadOnly = false;
                 }
                 else
                 {
-                    tbx.BackColor = ColorSchem.UnCheckedBack;
-                    tbx.ForeColor = ColorSchem.UnCheckedFore;
+                    tbx.BackColor = ColorScheme.UnCheckedBack;
+                    tbx.ForeColor = ColorScheme.UnCheckedFore;
                     tbx.ReadOnly = true;
                 }
             }
@@ -529,7 +529,7 @@ namespace TelvaNixKit
         /// </summary>
         private void TextBox_KeyUp(object sender, KeyEventArgs e)
         {
-            if(e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if(e.KeyCode == Keys.Return)
             {
                 SelectNextControl((Control)sender, true, true, true, true);
             }
@@ -545,13 +545,13 @@ namespace TelvaNixKit
             Color foreColor;
             if(node.Attended)
             {
-                backColor = ColorSchem.CheckedBack;
-                foreColor = ColorSchem.CheckedFore;
+                backColor = ColorScheme.CheckedBack;
+                foreColor = ColorScheme.CheckedFore;
             }
             else
             {
-                backColor = ColorSchem.UnCheckedBack;
-                foreColor = ColorSchem.UnCheckedFore;
+                backColor = ColorScheme.UnCheckedBack;
+                foreColor = ColorScheme.UnCheckedFore;
             }
 
             row.ChkAttended.Checked = node.Attended;
@@ -608,13 +608,13 @@ namespace TelvaNixKit
             Color foreColor;
             if(node.Attended)
             {
-                backColor = ColorSchem.CheckedBack;
-                foreColor = ColorSchem.CheckedFore;
+                backColor = ColorScheme.CheckedBack;
+                foreColor = ColorScheme.CheckedFore;
             }
             else
             {
-                backColor = ColorSchem.UnCheckedBack;
-                foreColor = ColorSchem.UnCheckedFore;
+                backColor = ColorScheme.UnCheckedBack;
+                foreColor = ColorScheme.UnCheckedFore;
             }
 
 
@@ -911,11 +911,11 @@ namespace TelvaNixKit
                     if(item.ChkAttended.Checked)
                     {
                         tbx.Text = string.Empty;
-                        tbx.BackColor = ColorSchem.CheckedBack;
+                        tbx.BackColor = ColorScheme.CheckedBack;
                     }
                     else
                     {
-                        tbx.BackColor = ColorSchem.UnCheckedBack;
+                        tbx.BackColor = ColorScheme.UnCheckedBack;
                     }
                 }
             }
@@ -1047,7 +1047,7 @@ namespace TelvaNixKit
             {
                 ReportProgressMessageArgs rpArgs = e.UserState as ReportProgressMessageArgs;
                 tbx = GetTbxByClusterId(rpArgs);
-                tbx.BackColor = ColorSchem.InteractionBack;
+                tbx.BackColor = ColorScheme.InteractionBack;
                 _rows[rpArgs.RowIndex].LblResult.Text = "Get...";
                 RefreshStatus(rpArgs.Message);
                 break;
@@ -1059,7 +1059,7 @@ namespace TelvaNixKit
                 tbx.Text = ConvertAfDataToText(rprArgs);
                 // Restores the normal color, since the request step painted the cell as in
                 // progress.
-                tbx.BackColor = _rows[rprArgs.RowIndex].ChkAttended.Checked ? ColorSchem.CheckedBack : ColorSchem.UnCheckedBack;
+                tbx.BackColor = _rows[rprArgs.RowIndex].ChkAttended.Checked ? ColorScheme.CheckedBack : ColorScheme.UnCheckedBack;
                 tspProgress.PerformStep();
                 break;
             }
@@ -1081,7 +1081,7 @@ namespace TelvaNixKit
             {
                 ReportProgressMessageArgs rpArgs = e.UserState as ReportProgressMessageArgs;
                 tbx = GetTbxByClusterId(rpArgs);
-                tbx.BackColor = ColorSchem.ErrorBack;
+                tbx.BackColor = ColorScheme.ErrorBack;
                 _rows[rpArgs.RowIndex].LblResult.Text = "Error";
                 RefreshStatus(rpArgs.Message);
                 tspProgress.PerformStep();
@@ -1108,7 +1108,7 @@ namespace TelvaNixKit
                 {
                     item.LblResult.Text = "Error";
                 }
-                RefreshStatus(e.Error.Message, ColorSchem.ErrorBack);
+                RefreshStatus(e.Error.Message, ColorScheme.ErrorBack);
             }
             else if(e.Cancelled)
             {
@@ -1117,7 +1117,7 @@ namespace TelvaNixKit
                 {
                     item.LblResult.Text = "Canceled";
                 }
-                RefreshStatus("Canceled", ColorSchem.ErrorBack);
+                RefreshStatus("Canceled", ColorScheme.ErrorBack);
             }
             else
             {
@@ -1125,7 +1125,7 @@ namespace TelvaNixKit
                 if(msg.Length > 0)
                 {
                     tspProgress.Value = 0;
-                    RefreshStatus(msg, ColorSchem.ErrorBack);
+                    RefreshStatus(msg, ColorScheme.ErrorBack);
                 }
                 else
                 {
@@ -1154,7 +1154,7 @@ namespace TelvaNixKit
             }
             catch(Exception ex)
             {
-                RefreshStatus(ex.Message, ColorSchem.ErrorBack);
+                RefreshStatus(ex.Message, ColorScheme.ErrorBack);
             }
             if(dataList != null)
             {
@@ -1172,7 +1172,7 @@ namespace TelvaNixKit
         /// <summary>
         /// Shared colors. CheckedBack matches the designer color of the row 0 boxes.
         /// </summary>
-        class ColorSchem
+        class ColorScheme
         {
             internal static Color CheckedBack = Color.FromArgb(92, 122, 155);
             internal static Color CheckedFore = Color.White;
@@ -1282,7 +1282,7 @@ namespace TelvaNixKit
             {
                 ReportProgressMessageArgs rpArgs = e.UserState as ReportProgressMessageArgs;
                 tbx = GetTbxByClusterId(rpArgs);
-                tbx.BackColor = ColorSchem.InteractionBack;
+                tbx.BackColor = ColorScheme.InteractionBack;
                 _rows[rpArgs.RowIndex].LblResult.Text = "Set...";
                 RefreshStatus(rpArgs.Message);
                 break;
@@ -1291,7 +1291,7 @@ namespace TelvaNixKit
             {
                 ReportProgressArgs rpArgs = e.UserState as ReportProgressArgs;
                 tbx = GetTbxByClusterId(rpArgs);
-                tbx.BackColor = _rows[rpArgs.RowIndex].ChkAttended.Checked ? ColorSchem.CheckedBack : ColorSchem.UnCheckedBack;
+                tbx.BackColor = _rows[rpArgs.RowIndex].ChkAttended.Checked ? ColorScheme.CheckedBack : ColorScheme.UnCheckedBack;
                 tspProgress.PerformStep();
                 break;
             }
@@ -1312,7 +1312,7 @@ namespace TelvaNixKit
             {
                 ReportProgressMessageArgs rpArgs = e.UserState as ReportProgressMessageArgs;
                 tbx = GetTbxByClusterId(rpArgs);
-                tbx.BackColor = ColorSchem.ErrorBack;
+                tbx.BackColor = ColorScheme.ErrorBack;
                 _rows[rpArgs.RowIndex].LblResult.Text = "Error";
                 RefreshStatus(rpArgs.Message);
                 tspProgress.PerformStep();
@@ -1338,7 +1338,7 @@ namespace TelvaNixKit
                 {
                     item.LblResult.Text = "Error";
                 }
-                RefreshStatus(e.Error.Message, ColorSchem.ErrorBack);
+                RefreshStatus(e.Error.Message, ColorScheme.ErrorBack);
             }
             else if(e.Cancelled)
             {
@@ -1347,7 +1347,7 @@ namespace TelvaNixKit
                 {
                     item.LblResult.Text = "Canceled";
                 }
-                RefreshStatus("Canceled", ColorSchem.ErrorBack);
+                RefreshStatus("Canceled", ColorScheme.ErrorBack);
             }
             else
             {
@@ -1355,7 +1355,7 @@ namespace TelvaNixKit
                 if(msg.Length > 0)
                 {
                     tspProgress.Value = 0;
-                    RefreshStatus(msg, ColorSchem.ErrorBack);
+                    RefreshStatus(msg, ColorScheme.ErrorBack);
                 }
                 else
                 {

@@ -96,13 +96,13 @@ namespace TelvaNixKit
             {
                 if (cb.Checked)
                 {
-                    tb.BackColor = ColorSchem.CheckedBack;
-                    tb.ForeColor = ColorSchem.CheckedFore;
+                    tb.BackColor = ColorScheme.CheckedBack;
+                    tb.ForeColor = ColorScheme.CheckedFore;
                 }
                 else
                 {
-                    tb.BackColor = ColorSchem.UnCheckedBack;
-                    tb.ForeColor = ColorSchem.UnCheckedFore;
+                    tb.BackColor = ColorScheme.UnCheckedBack;
+                    tb.ForeColor = ColorScheme.UnCheckedFore;
                 }
             }
             EnableControls(IsSomethingChecked);
@@ -110,7 +110,7 @@ namespace TelvaNixKit
 
         private void TextBox_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 SelectNextControl((Control)sender, true, true, true, true);
             }
@@ -125,13 +125,13 @@ namespace TelvaNixKit
             Color backColor, foreColor;
             if (node.Attended)
             {
-                backColor = ColorSchem.CheckedBack;
-                foreColor = ColorSchem.CheckedFore;
+                backColor = ColorScheme.CheckedBack;
+                foreColor = ColorScheme.CheckedFore;
             }
             else
             {
-                backColor = ColorSchem.UnCheckedBack;
-                foreColor = ColorSchem.UnCheckedFore;
+                backColor = ColorScheme.UnCheckedBack;
+                foreColor = ColorScheme.UnCheckedFore;
             }
 
             row.ChkAttended.Checked = node.Attended;
@@ -145,12 +145,11 @@ namespace TelvaNixKit
 
             foreach (var tb in row.TextBoxes)
             {
-                var txt = (TextBox)tb;
-                txt.BackColor = backColor;
-                txt.ForeColor = foreColor;
-                txt.ReadOnly = true;
-                txt.Text = string.Empty;
-                txt.KeyUp += new KeyEventHandler(TextBox_KeyUp);
+                tb.BackColor = backColor;
+                tb.ForeColor = foreColor;
+                tb.ReadOnly = true;
+                tb.Text = string.Empty;
+                tb.KeyUp += new KeyEventHandler(TextBox_KeyUp);
             }
 
             row.LblResult.Text = string.Empty;
@@ -173,13 +172,13 @@ namespace TelvaNixKit
             Color backColor, foreColor;
             if (node.Attended)
             {
-                backColor = ColorSchem.CheckedBack;
-                foreColor = ColorSchem.CheckedFore;
+                backColor = ColorScheme.CheckedBack;
+                foreColor = ColorScheme.CheckedFore;
             }
             else
             {
-                backColor = ColorSchem.UnCheckedBack;
-                foreColor = ColorSchem.UnCheckedFore;
+                backColor = ColorScheme.UnCheckedBack;
+                foreColor = ColorScheme.UnCheckedFore;
             }
 
             row.ChkAttended.AutoSize = chkUsed0.AutoSize;
@@ -399,11 +398,11 @@ namespace TelvaNixKit
                     if (row.ChkAttended.Checked)
                     {
                         tb.Text = string.Empty;
-                        tb.BackColor = ColorSchem.CheckedBack;
+                        tb.BackColor = ColorScheme.CheckedBack;
                     }
                     else
                     {
-                        tb.BackColor = ColorSchem.UnCheckedBack;
+                        tb.BackColor = ColorScheme.UnCheckedBack;
                     }
                 }
             }
@@ -489,7 +488,7 @@ namespace TelvaNixKit
                 {
                     var rpm = e.UserState as ReportProgressMessageArgs;
                     tb = GetTbxByClusterId(rpm);
-                    tb.BackColor = ColorSchem.InteractionBack;
+                    tb.BackColor = ColorScheme.InteractionBack;
                     _rows[rpm.RowIndex].LblResult.Text = "Get...";
                     RefreshStatus(rpm.Message);
                     break;
@@ -510,7 +509,7 @@ namespace TelvaNixKit
                     }
                     // Re-reads the checkbox at this moment, because the user may have changed it
                     // during the run.
-                    tb.BackColor = (_rows[rpMesArgs.RowIndex].ChkAttended.Checked ? ColorSchem.CheckedBack : ColorSchem.UnCheckedBack);
+                    tb.BackColor = (_rows[rpMesArgs.RowIndex].ChkAttended.Checked ? ColorScheme.CheckedBack : ColorScheme.UnCheckedBack);
                     tspProgress.PerformStep();
                     break;
                 }
@@ -533,7 +532,7 @@ namespace TelvaNixKit
                 {
                     var rpm = e.UserState as ReportProgressMessageArgs;
                     tb = GetTbxByClusterId(rpm);
-                    tb.BackColor = ColorSchem.ErrorBack;
+                    tb.BackColor = ColorScheme.ErrorBack;
                     _rows[rpm.RowIndex].LblResult.Text = "Error";
                     RefreshStatus(rpm.Message);
                     tspProgress.PerformStep();
@@ -557,7 +556,7 @@ namespace TelvaNixKit
                 {
                     row.LblResult.Text = "Error";
                 }
-                RefreshStatus(e.Error.Message, ColorSchem.ErrorBack);
+                RefreshStatus(e.Error.Message, ColorScheme.ErrorBack);
             }
             else if (e.Cancelled)
             {
@@ -566,7 +565,7 @@ namespace TelvaNixKit
                 {
                     row.LblResult.Text = "Canceled";
                 }
-                RefreshStatus("Canceled", ColorSchem.ErrorBack);
+                RefreshStatus("Canceled", ColorScheme.ErrorBack);
             }
             else
             {
@@ -576,7 +575,7 @@ namespace TelvaNixKit
                 if (message.Length > 0)
                 {
                     tspProgress.Value = 0;
-                    RefreshStatus(message, ColorSchem.ErrorBack);
+                    RefreshStatus(message, ColorScheme.ErrorBack);
                 }
                 else
                 {
@@ -592,7 +591,7 @@ namespace TelvaNixKit
             btnGet.Text = "Get";
         }
 
-        private static class ColorSchem
+        private static class ColorScheme
         {
             internal static Color CheckedBack = Color.FromArgb(62, 92, 125);
             internal static Color CheckedFore = Color.White;

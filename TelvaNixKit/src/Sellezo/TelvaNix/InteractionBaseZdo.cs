@@ -14,7 +14,7 @@ namespace Sellezo.TelvaNix
 
         /// <summary>
         /// AnyNetworkAddress means "use the local node", and in that case the address is read from
-        /// the device. Any other value is used as given. Unlike GetNetworkAddresOfLocalNode, this
+        /// the device. Any other value is used as given. Unlike GetNetworkAddressOfLocalNode, this
         /// also accepts the Discovering state.
         /// </summary>
         protected void ConfirmNetworkAddress(SellezoPort sellezoPort, ref ushort na)

@@ -65,7 +65,7 @@ namespace Sellezo.TelvaNix
 			InteractionZdoMgmtLqiReq ium_zdo_mgmt_lqi_req = new InteractionZdoMgmtLqiReq();
 			// Only the first page of the table, at start index 0, is requested.
 			NeighborLqiListItem[] neighbors = ium_zdo_mgmt_lqi_req.Go(sellezoPort, petitioner.NetworkAddress, 0);
-			// A node that does not answer stays listed as NoLink and is not explored.
+			// A node that does not answer is marked NotResponded and is not explored.
 			if(ium_zdo_mgmt_lqi_req.ErrorText.Length != 0)
 			{
 				petitioner.NodeLinkStatus = NetworkMapNodeLinkStatus.NotResponded;

@@ -66,7 +66,7 @@ namespace Sellezo.TelvaNix
                     break;
                 if (_srspTicket != null && _srspTicket.Status != ResponseStatus.Success)
                 {
-                    ErrorText = ErrorText = "Srsp " + _srspTicket.Status;
+                    ErrorText = "Srsp " + _srspTicket.Status;
                     break;
                 }
                 if (_afcfTicket != null && _afcfTicket.Status != ResponseStatus.Success)

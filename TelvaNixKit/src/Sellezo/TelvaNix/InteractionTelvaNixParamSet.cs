@@ -71,7 +71,7 @@ namespace Sellezo.TelvaNix
                     // A failed SRSP ends the wait at once; no confirm is expected after it.
                     if (_srspTicket.Status != ResponseStatus.Success)
                     {
-                        ErrorText = ErrorText = "Srsp " + _srspTicket.Status.ToString(); 
+                        ErrorText = "Srsp " + _srspTicket.Status.ToString(); 
                         return;
                     }
                 }

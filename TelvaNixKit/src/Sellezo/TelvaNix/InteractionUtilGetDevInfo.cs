@@ -5,7 +5,7 @@ namespace Sellezo.TelvaNix
     internal class InteractionUtilGetDevInfo : InteractionBase
     {
         public delegate TimtRxFrameDevInfo GoAsyncDelegate(SellezoPort sellezoPort);
-        public static ushort GetNetworkAddresOfLocalNode(SellezoPort sellezoPort, out string errorText)
+        public static ushort GetNetworkAddressOfLocalNode(SellezoPort sellezoPort, out string errorText)
         {
             ushort na = TimtFrame.AnyNetworkAddress;
             InteractionUtilGetDevInfo interaction = new InteractionUtilGetDevInfo();
@@ -37,7 +37,7 @@ namespace Sellezo.TelvaNix
         {
             _rx = null;
             int fullTimeout = 2 * 1000;
-            TimtTxFrame tx = new TimtTxFrame(TimtCodes.UTIL_GET_DEVICE_INFO, (byte[])null);
+            TimtTxFrame tx = new TimtTxFrame(TimtCodes.UTIL_GET_DEVICE_INFO, null);
             Interaction(sellezoPort, tx, fullTimeout);
             return _rx;
         }

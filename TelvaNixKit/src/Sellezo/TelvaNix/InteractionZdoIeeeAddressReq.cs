@@ -45,7 +45,6 @@ namespace Sellezo.TelvaNix
         {
             // Reset before sending so an earlier response is never reused.
             _rx = null;
-            int timeout = _AREQ_TIMEOUT;
 
 
             TimtTxFrameIeeeAddressReq tx = 
@@ -53,7 +52,7 @@ namespace Sellezo.TelvaNix
                 na, 
                 reqType, 
                 startIndex);
-            base.Interaction(sellezoPort, tx, timeout);
+            base.Interaction(sellezoPort, tx, _AREQ_TIMEOUT);
 
         }
 

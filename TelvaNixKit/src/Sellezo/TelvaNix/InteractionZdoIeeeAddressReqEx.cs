@@ -51,7 +51,6 @@ namespace Sellezo.TelvaNix
             ushort na, ZdoAddReqType reqType, byte startIndex )
         {
             _rx = null;
-            int timeout = _AREQ_TIMEOUT;
 
 
             TimtTxFrameIeeeAddressReq tx = 
@@ -61,7 +60,7 @@ namespace Sellezo.TelvaNix
                 startIndex);
             // Each call of this method sends one page request; the loop below asks again while the
             // reported count exceeds what has been covered.
-            base.Interaction(sellezoPort, tx, timeout);
+            base.Interaction(sellezoPort, tx, _AREQ_TIMEOUT);
 
             //Проверить количество - если надо - запросить еще
             while( 

@@ -52,12 +52,11 @@ namespace Sellezo.TelvaNix
             // Cleared before sending so a response left over from an earlier call cannot satisfy
             // the wait.
             _rx = null;
-            int timeout = _AREQ_TIMEOUT;
             
 
             TimtTxFramePermitJoinReq tx = 
                 new TimtTxFramePermitJoinReq(na, duration, tcSignificance);
-            base.Interaction(sellezoPort, tx, timeout);
+            base.Interaction(sellezoPort, tx, _AREQ_TIMEOUT);
 
         }
 

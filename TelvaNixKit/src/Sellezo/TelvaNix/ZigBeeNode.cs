@@ -17,7 +17,7 @@ namespace Sellezo.TelvaNix
 			DeviceType = dt;
 			Depth = depth;
 			Lqi = lqi;
-			// Stays NotVisited until this node's neighbour table is queried.
+			// Stays Unknown until this node's neighbour table is queried.
 			NodeLinkStatus = NetworkMapNodeLinkStatus.Unknown;
 		}
 		public ZigBeeDeviceType DeviceType { get; private set; }

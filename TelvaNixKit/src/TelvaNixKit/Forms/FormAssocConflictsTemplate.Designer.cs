@@ -719,7 +719,7 @@ namespace TelvaNixKit.Forms
 			this.ForeColor = System.Drawing.Color.LightGray;
 			this.Name = "FormAssocConflictsTemplate";
 			this.Text = "FormAssocConflictsTemplate";
-			this.Load += new System.EventHandler(this.FormRemoteParamTemplate_Load);
+			this.Load += new System.EventHandler(this.FormAssocConflictsTemplate_Load);
 			this.stsBar.ResumeLayout(false);
 			this.stsBar.PerformLayout();
 			this.ResumeLayout(false);

@@ -45,14 +45,14 @@ namespace TelvaNixKit.Forms
 					{
 						// The checked colours match the colours the designer gives the row fields,
 						// so re-ticking a row restores its starting look.
-						child.BackColor = ColorSchem.CheckedBack;
-						child.ForeColor = ColorSchem.CheckedFore;
+						child.BackColor = ColorScheme.CheckedBack;
+						child.ForeColor = ColorScheme.CheckedFore;
 						(child as TextBoxBase).ReadOnly = false;
 					}
 					else
 					{
-						child.BackColor = ColorSchem.UnCheckedBack;
-						child.ForeColor = ColorSchem.UnCheckedFore;
+						child.BackColor = ColorScheme.UnCheckedBack;
+						child.ForeColor = ColorScheme.UnCheckedFore;
 						(child as TextBoxBase).ReadOnly = true;
 					}
 				}
@@ -65,7 +65,7 @@ namespace TelvaNixKit.Forms
 			EnableControls(anyChecked);
 		}
 
-		private static class ColorSchem
+		private static class ColorScheme
 		{
 			internal static Color CheckedBack = Color.FromArgb(92, 122, 155);
 			internal static Color CheckedFore = Color.White;
@@ -208,7 +208,7 @@ namespace TelvaNixKit.Forms
 
 		}
 
-		private void FormRemoteParamTemplate_Load(object sender, EventArgs e)
+		private void FormAssocConflictsTemplate_Load(object sender, EventArgs e)
 		{
 
 		}

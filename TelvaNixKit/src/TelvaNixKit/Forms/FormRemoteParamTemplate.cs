@@ -10,7 +10,7 @@ namespace TelvaNixKit.Forms {
 		// Csontvázak
 		//
 		/// <summary>Belső, a színeket leíró, névteret.</summary>
-		private static class ColorSchem {
+		private static class ColorScheme {
 			/// <summary>Checkbox sor bepipálva háttér.</summary>
 			internal static Color CheckedBack = Color.FromArgb(92, 122, 155);
 			/// <summary>Checkbox sor bepipálva katér.</summary>
@@ -196,12 +196,12 @@ namespace TelvaNixKit.Forms {
 				// TextBox-ot változtatjuk
 				if (ctl is TextBoxBase && int.Parse(ctl.Tag.ToString()) == rowIdx) {
 					if (chkRow.Checked) {
-						ctl.BackColor = ColorSchem.CheckedBack;
-						ctl.ForeColor = ColorSchem.CheckedFore;
+						ctl.BackColor = ColorScheme.CheckedBack;
+						ctl.ForeColor = ColorScheme.CheckedFore;
 						(ctl as TextBoxBase).ReadOnly = false;
 					} else {
-						ctl.BackColor = ColorSchem.UnCheckedBack;
-						ctl.ForeColor = ColorSchem.UnCheckedFore;
+						ctl.BackColor = ColorScheme.UnCheckedBack;
+						ctl.ForeColor = ColorScheme.UnCheckedFore;
 						(ctl as TextBoxBase).ReadOnly = true;
 					}
 				}//
